@@ -1,0 +1,10 @@
+using System;
+[Serializable]
+public enum GAME
+{
+   PLAY,
+   PAUSE,
+   WIN,
+   LOSE,
+   END
+}

@@ -1,0 +1,409 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+[Serializable]
+public class js_stageSelect : MonoBehaviour
+{
+	public GameObject manager;
+	public GameObject scroll;
+	public GameObject scrollBg;
+	public bool isButtonDown;
+	public bool isScrolling;
+	public bool isMove;
+	public float posY;
+	public float moveY;
+	public float defaultScrollY;
+	private float minY;
+	private float maxY;
+	private int padding;
+	private int scrollPadding;
+	private int maxScrollY;
+	private int minScrollY;
+	public UnityScript.Lang.Array btnList;
+	private int resize;
+	private float firstPoint;
+	public float startScrollY;
+	public float touchY;
+	public js_stageSelect()
+	{
+		// minY and maxY bound the first button's y; the drag clamp below uses the rounded 220 and
+		// 4842.
+		minY = 220f;
+		maxY = 4841.573f;
+		padding = 533;
+		scrollPadding = 303;
+		// Scrollbar limits are kept with padding added, so the thumb range is -332 to 222 in local
+		// y.
+		maxScrollY = 222 + padding;
+		minScrollY = -332 + padding;
+		btnList = new UnityScript.Lang.Array();
+	}
+
+	public virtual void Awake()
+	{
+		// scroll must be assigned in the inspector before Awake, or this throws.
+		defaultScrollY = scroll.transform.localPosition.y;
+	}
+
+	public virtual void Start()
+	{
+		manager = GameObject.Find("GameManager");
+	}
+
+	public virtual void initStageSelect()
+	{
+		Vector3 scrollPosition = scroll.transform.localPosition;
+		// Resets the scrollbar to its top, and every later ratio is measured from this value.
+		scrollPosition.y = 180;
+		scroll.transform.localPosition = scrollPosition;
+		defaultScrollY = scroll.transform.localPosition.y;
+		GameObject gameObject;
+		System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(btnList);
+		while (enumerator.MoveNext())
+		{
+			object current = enumerator.Current;
+			if (!(current is GameObject))
+			{
+				current = RuntimeServices.Coerce(current, typeof(GameObject));
+			}
+			gameObject = (GameObject)current;
+			// Old buttons are destroyed before makeStageBtn replaces btnList, so reopening does
+			// not stack grids.
+			UnityEngine.Object.Destroy(gameObject);
+			UnityRuntimeServices.Update(enumerator, gameObject);
+		}
+		isButtonDown = false;
+		isMove = false;
+		posY = 0;
+		moveY = 0;
+		makeStageBtn();
+	}
+
+	public virtual void Update()
+	{
+		Vector3 vector;
+		float num ;
+		float num2 ;
+		Vector3 vector2;
+		float num3 ;
+		Vector3 vector3;
+		System.Collections.IEnumerator enumerator;
+		Vector3 vector4;
+		float num4 ;
+		Vector3 localPosition;
+		GameObject gameObject2;
+		float num7; 
+		Vector3 vector5 ;
+		float num8 ;
+		Vector3 vector6;
+
+		if (Input.GetMouseButtonDown(0))
+		{
+			vector = Input.mousePosition;
+			firstPoint = vector.y;
+			// Converts screen pixels to UI units and takes off half the ad banner height, so
+			// touches line up with the layout.
+			num = vector.y/(float)Screen.height*jsGameManager.h - jsGameManager.admobHeight/2;
+			num2 = vector.x/(float)Screen.width*(640*jsGameManager.size);
+			isButtonDown = true;
+			posY = num;
+			float num5 = scroll.transform.localPosition.y + (float)padding;
+			// A press counts as grabbing the scrollbar only within 15 units horizontally and 20
+			// vertically of the thumb centre.
+			if (num2>(float)scrollPadding + 320.0 - 15.0 + (float)resize && num2<(float)scrollPadding + 320.0 + 15.0 + (float)resize && num>num5 - 20.0 && num<num5 + 20.0)
+			{
+				UnityEngine.Debug.Log("scrolling");
+				isScrolling = true;
+				startScrollY = scroll.transform.localPosition.y + (float)padding;
+				touchY = num;
+			}
+		}
+		if (isButtonDown && !isScrolling)
+		{
+			vector2 = Input.mousePosition;
+			num3 = vector2.y/(float)Screen.height*jsGameManager.h - jsGameManager.admobHeight/2;
+			// The first button is the reference: a drag is refused when it would push that button
+			// outside 220 to 4842, so the grid stops at either end.
+			object @object = btnList[0];
+			if (!(@object is GameObject))
+			{
+				@object = RuntimeServices.Coerce(@object, typeof(GameObject));
+			}
+			GameObject gameObject = (GameObject)@object;
+			num4 = gameObject.transform.localPosition.y;
+			if (posY != (double)num3)
+			{
+				// Movement within 10 pixels of the press point still counts as a tap, so selectNum
+				// is not blocked by small jitter.
+				if (vector2.y>firstPoint - 10.0 && vector2.y<firstPoint + 10.0)
+				{
+					isMove = false;
+				}
+				else
+				{
+					isMove = true;
+				}
+				enumerator = UnityRuntimeServices.GetEnumerator(btnList);
+				while (enumerator.MoveNext())
+				{
+					object current = enumerator.Current;
+					if (!(current is GameObject))
+					{
+						current = RuntimeServices.Coerce(current, typeof(GameObject));
+					}
+					gameObject2 = (GameObject)current;
+					if (!(num4 - (posY - (float)num3)>=220f))
+					{
+					}
+					else if (!(num4 - (posY - (float)num3)<=4842f))
+					{
+					}
+					else
+					{
+						float num6 = gameObject2.transform.localPosition.y - (posY - (float)num3);
+						vector5 = gameObject2.transform.localPosition;
+						vector5.y = num6;
+						gameObject2.transform.localPosition = vector5;
+						UnityRuntimeServices.Update(enumerator, gameObject2);
+					}
+				}
+				// Only the step since the last frame is applied, so the deltas add up to the whole
+				// drag.
+				posY = num3;
+			}
+			// Keeps the scrollbar thumb matching the grid after a list drag.
+			rePositionScroll(num4);
+		}
+		else if (isButtonDown && isScrolling)
+		{
+			vector6 = Input.mousePosition;
+			num8 = vector6.y/(float)Screen.height*jsGameManager.h - jsGameManager.admobHeight/2;
+			float num9 = touchY - (float)num8;
+			// Clamps the thumb to its limits, snapping to the nearest end when the drag
+			// overshoots.
+			if (startScrollY - num9<=(double)maxScrollY && startScrollY - num9>(double)minScrollY)
+			{
+				num7 = startScrollY - num9 - (float)padding;
+				localPosition = scroll.transform.localPosition;
+				localPosition.y = num7;
+				scroll.transform.localPosition = localPosition;
+				rePositionBtns(scroll.transform.localPosition.y);
+			}
+			else if (startScrollY - num9>(double)maxScrollY)
+			{
+				int num10 = maxScrollY - padding;
+				vector3 = scroll.transform.localPosition;
+				vector3.y = num10;
+				scroll.transform.localPosition = vector3;
+				rePositionBtns(scroll.transform.localPosition.y);
+			}
+			else if (startScrollY - num9<(double)minScrollY)
+			{
+				int num11 = minScrollY - padding;
+				vector4 = scroll.transform.localPosition;
+				vector4.y = num11;
+				scroll.transform.localPosition = vector4;
+				rePositionBtns(scroll.transform.localPosition.y);
+			}
+		}
+		if (Input.GetMouseButtonUp(0))
+		{
+			isButtonDown = false;
+			isScrolling = false;
+			isMove = false;
+		}
+		// The back key closes the screen; ResetInputAxes keeps the same press from reaching other
+		// handlers this frame.
+		if (Input.GetKeyDown(KeyCode.Escape))
+		{
+			MonoBehaviour.print(" js_stageSelect esc key");
+			closeSelectStage();
+			Input.ResetInputAxes();
+		}
+	}
+
+	/// <summary>
+	/// Maps the thumb position to a grid offset. Example: a thumb 277 units below the default is
+	/// half of the 554-unit range, which shifts the grid by half of 4621.573.
+	/// </summary>
+	public virtual void rePositionBtns(float yp)
+	{
+		float num = (defaultScrollY - (float)yp)/((float)maxScrollY - (float)minScrollY);
+		float num2 = (maxY - minY)*num;
+		var i = 0;
+		GameObject gameObject;
+		System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(btnList);
+		while (enumerator.MoveNext())
+		{
+			object current = enumerator.Current;
+			if (!(current is GameObject))
+			{
+				current = RuntimeServices.Coerce(current, typeof(GameObject));
+			}
+			gameObject = (GameObject)current;
+			// The integer division i/4 gives the row index, so the four buttons of a row share one
+			// y.
+			float num3 = 220f - i/4*210f + num2;
+			Vector3 localPosition = gameObject.transform.localPosition;
+			localPosition.y = num3;
+			gameObject.transform.localPosition = localPosition;
+			UnityRuntimeServices.Update(enumerator, gameObject);
+			i++;
+		}
+	}
+
+	/// <summary>
+	/// The reverse of rePositionBtns, turning the first button's y into a thumb position.
+	/// </summary>
+	public virtual void rePositionScroll(float yp)
+	{
+		float num = (yp - (float)minY)/(maxY - (float)minY);
+		float num2 = 	((float)maxScrollY - (float)minScrollY)*num;
+		float num3 = defaultScrollY - (float)num2;
+		Vector3 localPosition = scroll.transform.localPosition;
+		localPosition.y = num3;
+		scroll.transform.localPosition = localPosition;
+	}
+
+	public virtual void makeStageBtn()
+	{
+		var i = 0;
+		// Both selections are strings and throw when they are not integers.
+		int num = int.Parse(jsGameManager.selectedStage);
+		int num2 = int.Parse(jsGameManager.selectedLevel);
+		GameObject gameObject = GameObject.Find("DataManager");
+		UnityScript.Lang.Array levelData = ((jsDataManager)gameObject.GetComponent(typeof(jsDataManager))).getLevelData(num2);
+		btnList = new UnityScript.Lang.Array();
+		bool flag = false;
+		var j = 0;
+		while (j<100)
+		{
+			GameObject gameObject2 = null;
+			gameObject2 = (UnityEngine.Object.Instantiate(Resources.Load("Prefabs/pfStageBtn")) as GameObject);
+			gameObject2.transform.parent = base.transform;
+			gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
+			// Four columns 152 units apart starting at x -240, with rows 210 units apart starting
+			// at y 220.
+			gameObject2.transform.localPosition = new Vector3(-240f + (float)(j%4)*152f, 220f - (float)(j/4)*210f, -1f);
+			gameObject2.gameObject.name = "btn_" + (float)j;
+			int num3;
+			num3 = 0;
+			// Each entry is a string split on '_', and its first field is read as the star count.
+			string text = levelData[j] as string;
+			if (j == 0)
+			{
+				num3 = int.Parse(text.Split('_')[0]);
+				gameObject2.SendMessage("btnSetting", true, SendMessageOptions.DontRequireReceiver);
+				gameObject2.SendMessage("setStageNum", j + 1, SendMessageOptions.DontRequireReceiver);
+				gameObject2.SendMessage("setStar", num3, SendMessageOptions.DontRequireReceiver);
+			}
+			else if (!((string)levelData[j - 1]=="0_0_0_0_0"))
+			{
+				num3 = int.Parse(text.Split('_')[0]);
+				gameObject2.SendMessage("btnSetting", true, SendMessageOptions.DontRequireReceiver);
+				gameObject2.SendMessage("setStageNum", j + 1, SendMessageOptions.DontRequireReceiver);
+				gameObject2.SendMessage("setStar", num3, SendMessageOptions.DontRequireReceiver);
+			}
+			else if (jsGameManager.isTest)
+			{
+				num3 = int.Parse(text.Split('_')[0]);
+				gameObject2.SendMessage("btnSetting", true, SendMessageOptions.DontRequireReceiver);
+				gameObject2.SendMessage("setStageNum", j + 1, SendMessageOptions.DontRequireReceiver);
+				gameObject2.SendMessage("setStar", num3, SendMessageOptions.DontRequireReceiver);
+			}
+			else
+			{
+				gameObject2.SendMessage("btnSetting", false, SendMessageOptions.DontRequireReceiver);
+			}
+			// The first stage with an empty record is highlighted as current and sets the starting
+			// scroll row.
+			if ((string)levelData[j] == "0_0_0_0_0" && !flag)
+			{
+				flag = true;
+				gameObject2.SendMessage("currectStage", null, SendMessageOptions.DontRequireReceiver);
+				i = j;
+			}
+			btnList.push(gameObject2);
+			j++;
+		}
+		checkMyStage(i);
+	}
+
+	public virtual void checkMyStage(int stageNumber)
+	{
+		// Scrolls so the current stage sits one row below the top. Rows 0 to 7 leave the grid as
+		// it is, and the offset stops at 22 rows because 25 rows fit the grid.
+		int num = stageNumber/4 - 1;
+		if (num <= 0)
+		{
+			return;
+		}
+		if (num>22)
+		{
+			num = 22;
+		}
+		int num2 = 210*num;
+		int num3 = 0;
+		GameObject gameObject;
+		System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(btnList);
+		while (enumerator.MoveNext())
+		{
+			object current = enumerator.Current;
+			if (!(current is GameObject))
+			{
+				current = RuntimeServices.Coerce(current, typeof(GameObject));
+			}
+			gameObject = (GameObject)current;
+			float num4 = 220f - num3/4*210f + (float)num2;
+			Vector3 localPosition = gameObject.transform.localPosition;
+			localPosition.y = num4;
+			gameObject.transform.localPosition = localPosition;
+			UnityRuntimeServices.Update(enumerator, gameObject);
+			num3++;
+		}
+		checkMyScroll();
+	}
+
+	public virtual void checkMyScroll()
+	{
+		object @object = btnList[0];
+		if (!(@object is GameObject))
+		{
+			@object = RuntimeServices.Coerce(@object, typeof(GameObject));
+		}
+		GameObject gameObject = (GameObject)@object;
+		float num = gameObject.transform.localPosition.y;
+		rePositionScroll(num);
+	}
+
+	public virtual void selectNum(int btnNum)
+	{
+		// A release after dragging is not taken as a stage choice.
+		if (isMove)
+		{
+			return;
+		}
+		jsAudioManager.playEff(12);
+		manager.SendMessage("changeStage", string.Empty + btnNum, SendMessageOptions.DontRequireReceiver);
+		manager.SendMessage("viewItemSelect", null, SendMessageOptions.DontRequireReceiver);
+		manager.SendMessage("hideSelectStage", null, SendMessageOptions.DontRequireReceiver);
+	}
+
+	public virtual void closeSelectStage()
+	{
+		GameObject gameObject = 	GameObject.Find("GameManager");
+		// Both modes currently send the same messages.
+		if (jsGameManager.selectedMode == "arcade")
+		{
+			gameObject.SendMessage("hideSelectStage", null, SendMessageOptions.DontRequireReceiver);
+			gameObject.SendMessage("viewSelectLevelFromStage", null, SendMessageOptions.DontRequireReceiver);
+		}
+		else
+		{
+			gameObject.SendMessage("hideSelectStage", null, SendMessageOptions.DontRequireReceiver);
+			gameObject.SendMessage("viewSelectLevelFromStage", null, SendMessageOptions.DontRequireReceiver);
+		}
+	}
+}

@@ -1,0 +1,319 @@
+using System;
+using System.Linq;
+using UnityEngine;
+
+[Serializable]
+public class js_tutorial : MonoBehaviour
+{
+    public UISprite bg;
+    public UISprite arrow;
+    public UISprite hand;
+    public UISprite txt;
+    public UIButton tutorialBtn;
+    public GameObject point;
+    public GameObject playLayer;
+
+    /// <summary>
+    /// nextTuto and endTuto send their messages through playLayer, so this lookup by object name
+    /// must match the gameplay panel's name in the scene.
+    /// </summary>
+    public virtual void Start()
+    {
+        playLayer = GameObject.Find("07_Panel_gamePlay");
+    }
+
+    /// <summary>
+    /// Only the step numbers 0, 2, 4, 6, 7, 8, 9 and 10 change anything. Any other value, including
+    /// odd steps below 7 and negatives, leaves the overlay exactly as the last call left it. Each
+    /// block sets only the fields it names, so anything it skips carries over from the earlier
+    /// step.
+    /// </summary>
+    public virtual void init(int num)
+    {
+        // This step and step 2 never set arrow.spriteName, so the arrow keeps whatever sprite it
+        // already had.
+        if (num == 0)
+        {
+            txt.spriteName = "tuto_7";
+            int tempNumber1 = 246;
+            // The x and y of a vector are written in two separate steps. Each write copies the
+            // other components from the current value, so the z of scale and position is never
+            // touched.
+            txt.transform.localScale = new Vector3(tempNumber1, txt.transform.localScale.y, txt.transform.localScale.z);
+            int tempNumber2 = 43;
+            txt.transform.localScale = new Vector3(txt.transform.localScale.x, tempNumber2, txt.transform.localScale.z);
+            int tempNumber3 = 425;
+            arrow.transform.localPosition = new Vector3(tempNumber3, arrow.transform.localPosition.y, arrow.transform.localPosition.z);
+            int tempNumber4 = 640;
+            arrow.transform.localPosition = new Vector3(arrow.transform.localPosition.x, tempNumber4, arrow.transform.localPosition.z);
+            int tempNumber5 = 425;
+            point.transform.localPosition = new Vector3(tempNumber5, point.transform.localPosition.y, point.transform.localPosition.z);
+            int tempNumber6 = 548;
+            point.transform.localPosition = new Vector3(point.transform.localPosition.x, tempNumber6, point.transform.localPosition.z);
+            float tempNumber7 = point.transform.localPosition.x;
+            // The button and hand read the point's position, so the point must be placed first in
+            // every block. If the order is swapped, they take the previous step's point.
+            tutorialBtn.transform.localPosition = new Vector3(tempNumber7, tutorialBtn.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
+            float tempNumber8 = point.transform.localPosition.y;
+            tutorialBtn.transform.localPosition = new Vector3(tutorialBtn.transform.localPosition.x, tempNumber8, tutorialBtn.transform.localPosition.z);
+            float tempNumber9 = point.transform.localPosition.x + 20;
+            // The hand sits 20 units right of and above the point. Here the point is at (425,
+            // 548), so the hand goes to (445, 568).
+            hand.transform.localPosition = new Vector3(tempNumber9, hand.transform.localPosition.y, hand.transform.localPosition.z);
+            float tempNumber10 = point.transform.localPosition.y + 20;
+            hand.transform.localPosition = new Vector3(hand.transform.localPosition.x, tempNumber10, hand.transform.localPosition.z);
+        }
+        if (num == 2)
+        {
+            txt.spriteName = "tuto_6";
+            int tempNumber11 = 265;
+            // The tween added below drives the caption scale to 246 x 43 while it runs. That
+            // replaces this 265 width for the tween's duration.
+            txt.transform.localScale = new Vector3(tempNumber11, txt.transform.localScale.y, txt.transform.localScale.z);
+            int tempNumber12 = 43;
+            txt.transform.localScale = new Vector3(txt.transform.localScale.x, tempNumber12, txt.transform.localScale.z);
+            int tempNumber13 = 425;
+            arrow.transform.localPosition = new Vector3(tempNumber13, arrow.transform.localPosition.y, arrow.transform.localPosition.z);
+            int tempNumber14 = 1640;
+            arrow.transform.localPosition = new Vector3(arrow.transform.localPosition.x, tempNumber14, arrow.transform.localPosition.z);
+            int tempNumber15 = 425;
+            point.transform.localPosition = new Vector3(tempNumber15, point.transform.localPosition.y, point.transform.localPosition.z);
+            int tempNumber16 = 1548;
+            point.transform.localPosition = new Vector3(point.transform.localPosition.x, tempNumber16, point.transform.localPosition.z);
+            float tempNumber17 = point.transform.localPosition.x;
+            tutorialBtn.transform.localPosition = new Vector3(tempNumber17, tutorialBtn.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
+            float tempNumber18 = point.transform.localPosition.y;
+            tutorialBtn.transform.localPosition = new Vector3(tutorialBtn.transform.localPosition.x, tempNumber18, tutorialBtn.transform.localPosition.z);
+            float tempNumber19 = point.transform.localPosition.x + 20;
+            hand.transform.localPosition = new Vector3(tempNumber19, hand.transform.localPosition.y, hand.transform.localPosition.z);
+            float tempNumber20 = point.transform.localPosition.y + 20;
+            hand.transform.localPosition = new Vector3(hand.transform.localPosition.x, tempNumber20, hand.transform.localPosition.z);
+            // A tween whose from and to are equal changes nothing visible. It is used here as a
+            // 2.5 second timer. When it finishes, NGUI calls the method named in callWhenFinished
+            // on eventReceiver, which is this object, so nextTuto runs. A new TweenScale component
+            // is added on each call with step 2.
+            TweenScale tweenScale1 = (TweenScale)txt.gameObject.AddComponent(typeof(TweenScale));
+            tweenScale1.method = UITweener.Method.Linear;
+            tweenScale1.style = UITweener.Style.Once;
+            // The callback is looked up by name on this GameObject, so renaming nextTuto breaks
+            // the timer without a compile error.
+            tweenScale1.eventReceiver = gameObject;
+            tweenScale1.from = new Vector3((float)246, (float)43, (float)1);
+            tweenScale1.to = new Vector3((float)246, (float)43, (float)1);
+            tweenScale1.callWhenFinished = "nextTuto";
+            tweenScale1.duration = 2.5f;
+            // Setting enabled to true starts the tween. Style Once means it runs a single pass and
+            // then fires the callback once.
+            tweenScale1.enabled = true;
+        }
+        if (num == 4)
+        {
+            txt.spriteName = "tuto_5";
+            int tempNumber21 = 230;
+            txt.transform.localScale = new Vector3(tempNumber21, txt.transform.localScale.y, txt.transform.localScale.z);
+            int tempNumber22 = 40;
+            txt.transform.localScale = new Vector3(txt.transform.localScale.x, tempNumber22, txt.transform.localScale.z);
+            // From this step on, the arrow sprite is set explicitly. Steps 4 and 6 switch between
+            // the right and down arrows.
+            arrow.spriteName = "arrow_right";
+            int tempNumber23 = 500;
+            arrow.transform.localPosition = new Vector3(tempNumber23, arrow.transform.localPosition.y, arrow.transform.localPosition.z);
+            int tempNumber24 = 530;
+            arrow.transform.localPosition = new Vector3(arrow.transform.localPosition.x, tempNumber24, arrow.transform.localPosition.z);
+            // Here the arrow and point differ in x (500 and 613), so the hand goes to (633, 550).
+            int tempNumber25 = 613;
+            point.transform.localPosition = new Vector3(tempNumber25, point.transform.localPosition.y, point.transform.localPosition.z);
+            int tempNumber26 = 530;
+            point.transform.localPosition = new Vector3(point.transform.localPosition.x, tempNumber26, point.transform.localPosition.z);
+            float tempNumber27 = point.transform.localPosition.x;
+            tutorialBtn.transform.localPosition = new Vector3(tempNumber27, tutorialBtn.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
+            float tempNumber28 = point.transform.localPosition.y;
+            tutorialBtn.transform.localPosition = new Vector3(tutorialBtn.transform.localPosition.x, tempNumber28, tutorialBtn.transform.localPosition.z);
+            float tempNumber29 = point.transform.localPosition.x + 20;
+            hand.transform.localPosition = new Vector3(tempNumber29, hand.transform.localPosition.y, hand.transform.localPosition.z);
+            float tempNumber30 = point.transform.localPosition.y + 20;
+            hand.transform.localPosition = new Vector3(hand.transform.localPosition.x, tempNumber30, hand.transform.localPosition.z);
+        }
+        if (num == 6)
+        {
+            txt.spriteName = "tuto_4";
+            int tempNumber31 = 234;
+            txt.transform.localScale = new Vector3(tempNumber31, txt.transform.localScale.y, txt.transform.localScale.z);
+            int tempNumber32 = 40;
+            txt.transform.localScale = new Vector3(txt.transform.localScale.x, tempNumber32, txt.transform.localScale.z);
+            arrow.spriteName = "arrow_down";
+            int tempNumber33 = 120;
+            arrow.transform.localPosition = new Vector3(tempNumber33, arrow.transform.localPosition.y, arrow.transform.localPosition.z);
+            int tempNumber34 = 245;
+            arrow.transform.localPosition = new Vector3(arrow.transform.localPosition.x, tempNumber34, arrow.transform.localPosition.z);
+            int tempNumber35 = 115;
+            point.transform.localPosition = new Vector3(tempNumber35, point.transform.localPosition.y, point.transform.localPosition.z);
+            int tempNumber36 = 150;
+            point.transform.localPosition = new Vector3(point.transform.localPosition.x, tempNumber36, point.transform.localPosition.z);
+            float tempNumber37 = point.transform.localPosition.x;
+            tutorialBtn.transform.localPosition = new Vector3(tempNumber37, tutorialBtn.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
+            float tempNumber38 = point.transform.localPosition.y;
+            tutorialBtn.transform.localPosition = new Vector3(tutorialBtn.transform.localPosition.x, tempNumber38, tutorialBtn.transform.localPosition.z);
+            float tempNumber39 = point.transform.localPosition.x + 20;
+            hand.transform.localPosition = new Vector3(tempNumber39, hand.transform.localPosition.y, hand.transform.localPosition.z);
+            float tempNumber40 = point.transform.localPosition.y + 20;
+            hand.transform.localPosition = new Vector3(hand.transform.localPosition.x, tempNumber40, hand.transform.localPosition.z);
+        }
+        if (num == 7)
+        {
+            // Steps 7, 8 and 10 move the background and caption in y. Steps 0 to 6 never reset
+            // those positions, so once this runs, earlier steps shown again keep the moved layout.
+            int tempNumber41 = 830;
+            bg.transform.localPosition = new Vector3(bg.transform.localPosition.x, tempNumber41, bg.transform.localPosition.z);
+            txt.spriteName = "tuto_3";
+            int tempNumber42 = 826;
+            txt.transform.localPosition = new Vector3(txt.transform.localPosition.x, tempNumber42, txt.transform.localPosition.z);
+            int tempNumber43 = 272;
+            // Steps 7, 8 and 10 share the 272 x 64 caption size.
+            txt.transform.localScale = new Vector3(tempNumber43, txt.transform.localScale.y, txt.transform.localScale.z);
+            int tempNumber44 = 64;
+            txt.transform.localScale = new Vector3(txt.transform.localScale.x, tempNumber44, txt.transform.localScale.z);
+            arrow.spriteName = "arrow_down";
+            int tempNumber45 = 390;
+            arrow.transform.localPosition = new Vector3(tempNumber45, arrow.transform.localPosition.y, arrow.transform.localPosition.z);
+            int tempNumber46 = 160;
+            arrow.transform.localPosition = new Vector3(arrow.transform.localPosition.x, tempNumber46, arrow.transform.localPosition.z);
+            int tempNumber47 = 390;
+            point.transform.localPosition = new Vector3(tempNumber47, point.transform.localPosition.y, point.transform.localPosition.z);
+            int tempNumber48 = 55;
+            point.transform.localPosition = new Vector3(point.transform.localPosition.x, tempNumber48, point.transform.localPosition.z);
+            float tempNumber49 = point.transform.localPosition.x;
+            tutorialBtn.transform.localPosition = new Vector3(tempNumber49, tutorialBtn.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
+            float tempNumber50 = point.transform.localPosition.y;
+            tutorialBtn.transform.localPosition = new Vector3(tutorialBtn.transform.localPosition.x, tempNumber50, tutorialBtn.transform.localPosition.z);
+            float tempNumber51 = point.transform.localPosition.x + 20;
+            hand.transform.localPosition = new Vector3(tempNumber51, hand.transform.localPosition.y, hand.transform.localPosition.z);
+            float tempNumber52 = point.transform.localPosition.y + 20;
+            hand.transform.localPosition = new Vector3(hand.transform.localPosition.x, tempNumber52, hand.transform.localPosition.z);
+        }
+        // This step uses the same caption and background as step 7. Only the arrow and point move:
+        // the point goes to (465, 180) and the hand to (485, 200).
+        if (num == 8)
+        {
+            int tempNumber53 = 830;
+            bg.transform.localPosition = new Vector3(bg.transform.localPosition.x, tempNumber53, bg.transform.localPosition.z);
+            txt.spriteName = "tuto_3";
+            int tempNumber54 = 826;
+            txt.transform.localPosition = new Vector3(txt.transform.localPosition.x, tempNumber54, txt.transform.localPosition.z);
+            int tempNumber55 = 272;
+            txt.transform.localScale = new Vector3(tempNumber55, txt.transform.localScale.y, txt.transform.localScale.z);
+            int tempNumber56 = 64;
+            txt.transform.localScale = new Vector3(txt.transform.localScale.x, tempNumber56, txt.transform.localScale.z);
+            arrow.spriteName = "arrow_down";
+            int tempNumber57 = 465;
+            arrow.transform.localPosition = new Vector3(tempNumber57, arrow.transform.localPosition.y, arrow.transform.localPosition.z);
+            int tempNumber58 = 385;
+            arrow.transform.localPosition = new Vector3(arrow.transform.localPosition.x, tempNumber58, arrow.transform.localPosition.z);
+            int tempNumber59 = 465;
+            point.transform.localPosition = new Vector3(tempNumber59, point.transform.localPosition.y, point.transform.localPosition.z);
+            int tempNumber60 = 180;
+            point.transform.localPosition = new Vector3(point.transform.localPosition.x, tempNumber60, point.transform.localPosition.z);
+            float tempNumber61 = point.transform.localPosition.x;
+            tutorialBtn.transform.localPosition = new Vector3(tempNumber61, tutorialBtn.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
+            float tempNumber62 = point.transform.localPosition.y;
+            tutorialBtn.transform.localPosition = new Vector3(tutorialBtn.transform.localPosition.x, tempNumber62, tutorialBtn.transform.localPosition.z);
+            float tempNumber63 = point.transform.localPosition.x + 20;
+            hand.transform.localPosition = new Vector3(tempNumber63, hand.transform.localPosition.y, hand.transform.localPosition.z);
+            float tempNumber64 = point.transform.localPosition.y + 20;
+            hand.transform.localPosition = new Vector3(hand.transform.localPosition.x, tempNumber64, hand.transform.localPosition.z);
+        }
+        // This step sets no caption scale, so the caption keeps the size from the previous step.
+        if (num == 9)
+        {
+            // The background and caption y both go to 1640, unlike the 830 and 826 used in steps
+            // 7, 8 and 10.
+            int tempNumber65 = 1640;
+            bg.transform.localPosition = new Vector3(bg.transform.localPosition.x, tempNumber65, bg.transform.localPosition.z);
+            txt.spriteName = "tuto_4";
+            int tempNumber66 = 1640;
+            txt.transform.localPosition = new Vector3(txt.transform.localPosition.x, tempNumber66, txt.transform.localPosition.z);
+            arrow.spriteName = "arrow_down";
+            int tempNumber67 = 390;
+            arrow.transform.localPosition = new Vector3(tempNumber67, arrow.transform.localPosition.y, arrow.transform.localPosition.z);
+            int tempNumber68 = 160;
+            arrow.transform.localPosition = new Vector3(arrow.transform.localPosition.x, tempNumber68, arrow.transform.localPosition.z);
+            int tempNumber69 = 390;
+            point.transform.localPosition = new Vector3(tempNumber69, point.transform.localPosition.y, point.transform.localPosition.z);
+            int tempNumber70 = 55;
+            point.transform.localPosition = new Vector3(point.transform.localPosition.x, tempNumber70, point.transform.localPosition.z);
+            float tempNumber71 = point.transform.localPosition.x;
+            tutorialBtn.transform.localPosition = new Vector3(tempNumber71, tutorialBtn.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
+            float tempNumber72 = point.transform.localPosition.y;
+            tutorialBtn.transform.localPosition = new Vector3(tutorialBtn.transform.localPosition.x, tempNumber72, tutorialBtn.transform.localPosition.z);
+            float tempNumber73 = point.transform.localPosition.x + 20;
+            hand.transform.localPosition = new Vector3(tempNumber73, hand.transform.localPosition.y, hand.transform.localPosition.z);
+            float tempNumber74 = point.transform.localPosition.y + 20;
+            hand.transform.localPosition = new Vector3(hand.transform.localPosition.x, tempNumber74, hand.transform.localPosition.z);
+        }
+        if (num == 10)
+        {
+            int tempNumber75 = 830;
+            bg.transform.localPosition = new Vector3(bg.transform.localPosition.x, tempNumber75, bg.transform.localPosition.z);
+            // This is the final step. Its timer calls endTuto instead of nextTuto.
+            txt.spriteName = "tuto_0";
+            int tempNumber76 = 826;
+            txt.transform.localPosition = new Vector3(txt.transform.localPosition.x, tempNumber76, txt.transform.localPosition.z);
+            int tempNumber77 = 272;
+            txt.transform.localScale = new Vector3(tempNumber77, txt.transform.localScale.y, txt.transform.localScale.z);
+            int tempNumber78 = 64;
+            txt.transform.localScale = new Vector3(txt.transform.localScale.x, tempNumber78, txt.transform.localScale.z);
+            arrow.spriteName = "arrow_down";
+            int tempNumber79 = 390;
+            arrow.transform.localPosition = new Vector3(tempNumber79, arrow.transform.localPosition.y, arrow.transform.localPosition.z);
+            int tempNumber80 = 1640;
+            arrow.transform.localPosition = new Vector3(arrow.transform.localPosition.x, tempNumber80, arrow.transform.localPosition.z);
+            int tempNumber81 = 390;
+            point.transform.localPosition = new Vector3(tempNumber81, point.transform.localPosition.y, point.transform.localPosition.z);
+            int tempNumber82 = 1640;
+            point.transform.localPosition = new Vector3(point.transform.localPosition.x, tempNumber82, point.transform.localPosition.z);
+            float tempNumber83 = point.transform.localPosition.x;
+            tutorialBtn.transform.localPosition = new Vector3(tempNumber83, tutorialBtn.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
+            float tempNumber84 = point.transform.localPosition.y;
+            tutorialBtn.transform.localPosition = new Vector3(tutorialBtn.transform.localPosition.x, tempNumber84, tutorialBtn.transform.localPosition.z);
+            float tempNumber85 = point.transform.localPosition.x + 20;
+            hand.transform.localPosition = new Vector3(tempNumber85, hand.transform.localPosition.y, hand.transform.localPosition.z);
+            float tempNumber86 = point.transform.localPosition.y + 20;
+            hand.transform.localPosition = new Vector3(hand.transform.localPosition.x, tempNumber86, hand.transform.localPosition.z);
+            // This works the same way as the step 2 timer: from equals to, the duration is 2.5
+            // seconds, and then endTuto is called through eventReceiver. The tween holds the
+            // caption at 246 x 43, not the 272 x 64 set just above.
+            TweenScale tweenScale2 = (TweenScale)txt.gameObject.AddComponent(typeof(TweenScale));
+            tweenScale2.method = UITweener.Method.Linear;
+            tweenScale2.style = UITweener.Style.Once;
+            tweenScale2.eventReceiver = gameObject;
+            tweenScale2.from = new Vector3((float)246, (float)43, (float)1);
+            tweenScale2.to = new Vector3((float)246, (float)43, (float)1);
+            tweenScale2.callWhenFinished = "endTuto";
+            tweenScale2.duration = 2.5f;
+            tweenScale2.enabled = true;
+        }
+    }
+
+    /// <summary>
+    /// This is the tween callback for step 2. It asks the gameplay panel to advance the tutorial.
+    /// The panel then decides which step comes next and calls init again.
+    /// </summary>
+    public virtual void nextTuto()
+    {
+        Debug.Log("nextTuto");
+        // With DontRequireReceiver, no error is raised if no component on the panel has a tutorial
+        // method. The step then just never advances.
+        playLayer.SendMessage("tutorial", null, SendMessageOptions.DontRequireReceiver);
+    }
+
+    /// <summary>
+    /// This is the tween callback for step 10. It tells the gameplay panel to finish the tutorial.
+    /// </summary>
+    public virtual void endTuto()
+    {
+        // As with nextTuto, a missing endTutorial receiver fails silently instead of raising an
+        // error.
+        playLayer.SendMessage("endTutorial", null, SendMessageOptions.DontRequireReceiver);
+    }
+
+}
