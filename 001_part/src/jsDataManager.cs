@@ -290,6 +290,7 @@ public class jsDataManager : MonoBehaviour
         {
 
             excuteNum++;
+            startLoading = int.Parse(tStart);
             manager.SendMessage("resetBgm", int.Parse(tBGM), SendMessageOptions.DontRequireReceiver);
             manager.SendMessage("setSound", int.Parse(tSound), SendMessageOptions.DontRequireReceiver);
             manager.SendMessage("setBlind", int.Parse(tBlind), SendMessageOptions.DontRequireReceiver);

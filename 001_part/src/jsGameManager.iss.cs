@@ -853,7 +853,7 @@ public class jsGameManager : UnityEngine.MonoBehaviour
 	public virtual void  setCoinCount ( int coinCount  ) 
 	{
 		myCoin = coinCount;
-		ui.SendMessage ( "setCoinAndHearts", null, UnityEngine.SendMessageOptions.DontRequireReceiver ) ;
+		ui.SendMessage ( "setCoin", null, UnityEngine.SendMessageOptions.DontRequireReceiver ) ;
 	}
 	
 	
@@ -1059,7 +1059,7 @@ public class jsGameManager : UnityEngine.MonoBehaviour
 			myCoin += 1000;
 		}
 		UnityEngine.Debug.Log ( ((string) (Boo.Lang.Runtime.RuntimeServices.op_Addition ( "myCoin = ", myCoin ))) ) ;
-		ui.SendMessage ( "setCoinAndHearts", null, UnityEngine.SendMessageOptions.DontRequireReceiver ) ;
+		ui.SendMessage ( "setCoin", null, UnityEngine.SendMessageOptions.DontRequireReceiver ) ;
 		buycoin.SendMessage ( "confirmOK", null, UnityEngine.SendMessageOptions.DontRequireReceiver ) ;
 		buycoin.SendMessage ( "buyComplete", null, UnityEngine.SendMessageOptions.DontRequireReceiver ) ;
 		UnityEngine.GameObject.Find ( "DataManager" ).SendMessage ( "saveUserDataFile", myCoin, UnityEngine.SendMessageOptions.DontRequireReceiver ) ;
@@ -1074,7 +1074,7 @@ public class jsGameManager : UnityEngine.MonoBehaviour
 		component.enabled = true;
 		LoaderHide ( ) ;
 		isPurchase = false;
-		ui.SendMessage ( "setCoinAndHearts", null, UnityEngine.SendMessageOptions.DontRequireReceiver ) ;
+		ui.SendMessage ( "setCoin", null, UnityEngine.SendMessageOptions.DontRequireReceiver ) ;
 		buycoin.SendMessage ( "confirmOK", null, UnityEngine.SendMessageOptions.DontRequireReceiver ) ;
 		buycoin.SendMessage ( "buyCancel", null, UnityEngine.SendMessageOptions.DontRequireReceiver ) ;
 		UnityEngine.Debug.Log ( "purchase cancel" ) ;
@@ -1088,7 +1088,7 @@ public class jsGameManager : UnityEngine.MonoBehaviour
 		component.enabled = true;
 		LoaderHide ( ) ;
 		isPurchase = false;
-		ui.SendMessage ( "setCoinAndHearts", null, UnityEngine.SendMessageOptions.DontRequireReceiver ) ;
+		ui.SendMessage ( "setCoin", null, UnityEngine.SendMessageOptions.DontRequireReceiver ) ;
 		buycoin.SendMessage ( "confirmOK", null, UnityEngine.SendMessageOptions.DontRequireReceiver ) ;
 		buycoin.SendMessage ( "buyFail", null, UnityEngine.SendMessageOptions.DontRequireReceiver ) ;
 		UnityEngine.Debug.Log ( "purchase fail" ) ;

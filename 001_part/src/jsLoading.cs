@@ -38,6 +38,7 @@ public class jsLoading : MonoBehaviour
 
     public virtual void Start()
     {
+        Moregames.MoregameManager.Instance.InitMoregame();
         findAndPlay();
         dotScale();
     }

@@ -87,12 +87,15 @@ public class js_ItemSelect : MonoBehaviour {
 		itemBtn3.SendMessage("init", 3, SendMessageOptions.DontRequireReceiver);
 		itemBtn4.SendMessage("init", 4, SendMessageOptions.DontRequireReceiver);
 		
-		// If review.txt does not exist, getReview.txt is removed too.
+		// If review.txt does not exist, getReview.txt is consumed and the review pop-up shown.
 		if( !System.IO.File.Exists( jsDataManager.fileName + "/review.txt" ) )
 		{
 			if( System.IO.File.Exists( jsDataManager.fileName + "/getReview.txt" ) )
 			{
 				File.Delete( jsDataManager.fileName + "/getReview.txt" ) ;
+				isReview = true;
+				reviewPopup.SetActive(true);
+				reviewBg.SetActive(true);
 			}
 		}
 	}
