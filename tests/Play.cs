@@ -20,6 +20,7 @@ public sealed class Play : IDisposable
     public Play(Action<Play> prepare = null)
     {
         Directory.CreateDirectory(Save);
+        Resources.root = Path.Combine(AppContext.BaseDirectory, "Resources");
         if (prepare != null) prepare(this);
         ResetStatics();
         UnityEngine.Random.InitState(7);
@@ -78,6 +79,27 @@ public sealed class Play : IDisposable
         Write("Data" + level + ".txt", string.Join("\n", records.Concat(Enumerable.Repeat("0_0_0_0_0", 100 - records.Length))) + "\n");
     }
 
+    /// <summary>
+    /// Replaces the game's maps with one made for the test, at a Resources path such as
+    /// "Map/puzzle/level1/level2": a string a row, a digit a kind and '.' empty; odd rows hold 8.
+    /// </summary>
+    public void Map(string path, params string[] rows)
+    {
+        string root = Path.Combine(Save, "Resources");
+        Resources.root = root;
+        var bytes = new System.Collections.Generic.List<byte>();
+        for (int r = 0; r < rows.Length; r++)
+        {
+            if (rows[r].Length != 9 - r % 2) throw new ArgumentException("row " + r + " needs " + (9 - r % 2) + " cells");
+            if (r % 2 == 1) bytes.Add(99);
+            foreach (char c in rows[r]) bytes.Add(c == '.' ? (byte)99 : (byte)(c - '1'));
+        }
+        int mapRows = path.Contains("arcade") ? 40 : 12;
+        while (bytes.Count < mapRows * 9) bytes.Add(99);
+        Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(root, path)));
+        System.IO.File.WriteAllBytes(Path.Combine(root, path + ".bytes"), bytes.ToArray());
+    }
+
     /// <summary>Boots to the menu.</summary>
     public Play Boot() { return Run("wait 4"); }
 
@@ -95,6 +117,10 @@ public sealed class Play : IDisposable
     }
 
     public js_gamePlay Game { get { return Get<js_gamePlay>("07_Panel_gamePlay"); } }
+
+    /// <summary>The kind of the bubble waiting to be shot, and of the next one.</summary>
+    public static int Loaded { get { return js_gamePlay.s.GetComponent<js_Bubble>().getAnimalNum(); } }
+    public static int Next { get { return Get<js_Bubble>("preview").getAnimalNum(); } }
 
     public void Dispose()
     {

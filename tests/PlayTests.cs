@@ -1,0 +1,146 @@
+using UnityEngine;
+using Xunit;
+
+public class PlayTests
+{
+    const string Stage2 = "Map/puzzle/level1/level2";
+    static readonly float D = 35.55f * Mathf.Sqrt(3);
+
+    /// <summary>Level 1 stage 1 played and the tutorial seen, so stage 2 is open.</summary>
+    static void Ready(Play p)
+    {
+        p.Level(1, "3_1_0_0_1");
+        p.Write("tutorial.txt", "0");
+    }
+
+    [Fact]
+    public void PuzzlePlayAimsShootsPopsDropsAndWins()
+    {
+        using (var play = new Play(p => { Ready(p); p.Map(Stage2, "...1122..", "...2211.", "........."); }))
+        {
+            play.Boot().Start("puzzle", 1, 2);
+            Assert.Equal("curStage \"2\"", play.Line("curStage"));
+            Assert.Equal("bestScore \"0\"", play.Line("bestScore"));
+            Assert.Contains("bubble_0_5 sprite=bubble_2_coin", play.Show());
+            Assert.Equal(2, Play.Loaded);
+
+            play.Run("touch 100 700");
+            Assert.True(Play.Find("6").transform.localPosition.x < 250);
+            play.Run("drag 320 700", "release", "wait 1.5");
+            // The 2s hanging from row 0 pop (200 each), the 1s they held fall (500 each).
+            Assert.Equal(5 * 200 + 2 * 500, js_gamePlay.score);
+            Assert.Equal(20, js_gamePlay.getCoinCountNum);
+            Assert.Equal("curScore \"2000\"", play.Line("curScore"));
+            Assert.Null(play.Line("bubble_1_5"));
+            Assert.Null(play.Line("bubble_0_5"));
+            Assert.NotNull(play.Line("bubble_0_3"));
+
+            Assert.Equal(1, Play.Loaded);
+            play.Shoot(300, 700);
+            Assert.Equal(GAME.END, js_gamePlay.gameStage);
+            play.Run("wait 1");
+            Assert.Equal(STATE.GAME_END, jsGameManager.state);
+            Assert.Equal("completeImg sprite=completed_text", play.Line("completeImg"));
+            Assert.Empty(EngineLoop.Errors);
+        }
+    }
+
+    [Fact]
+    public void AShotBouncesOffBothSideWallsAndSnapsToTheTopRow()
+    {
+        using (var play = new Play(p => { Ready(p); p.Map(Stage2, "111......"); }))
+        {
+            play.Boot().Start("puzzle", 1, 2);
+            play.Run("touch 554.8 300", "release");
+            bool bounced = false;
+            for (int i = 0; i < 60 && js_gamePlay.s.GetComponent<js_BubbleShot>().shot; i++)
+            {
+                play.Run("wait 0.02");
+                if (js_gamePlay.s != null && js_gamePlay.s.transform.eulerAngles.z > 0) bounced = true;
+            }
+            Assert.True(bounced);
+            play.Run("wait 1");
+            // Up-right at 60 degrees: the right wall at y 329, the left at 657, then the top line
+            // at x 550, column 7 of row 0. One bubble of a kind does not pop.
+            Assert.Equal("bubble_0_7 sprite=bubble_1", play.Line("bubble_0_7"));
+            Assert.Equal(0, js_gamePlay.score);
+            Assert.Equal(1, js_gamePlay.totalShotScore);
+        }
+    }
+
+    [Fact]
+    public void ABubbleSnappedOntoATakenCellMovesToTheFreeSideOrARowDown()
+    {
+        using (var play = new Play(p => { Ready(p); p.Map(Stage2, "1.2.3.4.5"); }))
+        {
+            play.Boot().Start("puzzle", 1, 2);
+            // Cell (0, 2) holds a bubble at x 177.75; a hit right of its centre goes to (0, 3).
+            Arrive(play, new Vector2(190, 960));
+            Assert.Equal("bubble_0_3 sprite=bubble_1", play.Line("bubble_0_3"));
+            // A hit left of (0, 0) has no free side, so it goes a row down.
+            Arrive(play, new Vector2(30, 960));
+            Assert.Equal("bubble_1_0 sprite=bubble_1", play.Line("bubble_1_0"));
+        }
+    }
+
+    /// <summary>A fired bubble of kind 1 arriving at a point, as the flight hands it over.</summary>
+    static void Arrive(Play play, Vector2 at)
+    {
+        js_BubbleShot.AnimalNum = 1;
+        js_gamePlay.s.GetComponent<js_BubbleShot>().shot = true;
+        play.Game.addShotBubble(at);
+        play.Run("wait 1");
+    }
+
+    [Fact]
+    public void ASecondClearWithinTheComboTimeAddsTheComboBonus()
+    {
+        using (var play = new Play(p => { Ready(p); p.Map(Stage2, "12.121.33", "33......", "........."); }))
+        {
+            play.Boot().Start("puzzle", 1, 2);
+            Assert.Equal(3, Play.Loaded);
+            Assert.Equal(3, Play.Next);
+            play.Run("touch 560 700", "release");
+            for (int i = 0; i < 100 && !play.Game.isStart; i++) play.Run("wait 0.02");
+            Assert.Equal(3 * 200, js_gamePlay.score);
+            play.Run("touch 40 700", "release", "wait 1.5");
+            // Three more 3s, and the first combo's 500.
+            Assert.Equal(6 * 200 + 500, js_gamePlay.score);
+        }
+    }
+
+    [Fact]
+    public void TheBoardDropsEverySixShotsAndABubbleBelowTheLineLoses()
+    {
+        using (var play = new Play(p => { Ready(p); p.Map(Stage2, "123456781", "87654321", "234567812", "34567812", "456781234", "56781234", "678123456", "78123456", "812345678"); }))
+        {
+            play.Boot().Start("puzzle", 1, 2);
+            var wall = Play.Find("wall_top").transform;
+            for (int i = 0; i < 5; i++) play.Shoot(i % 2 == 0 ? 200 : 400, 700);
+            Assert.Equal(1000, wall.localPosition.y, 1);
+            play.Shoot(300, 700);
+            Assert.Equal(1000 - D, wall.localPosition.y, 1);
+
+            for (int i = 0; i < 30 && js_gamePlay.gameStage == GAME.PLAY; i++) play.Shoot(i % 2 == 0 ? 250 : 340, 700);
+            Assert.Equal(GAME.END, js_gamePlay.gameStage);
+            Assert.Contains("blindBubble", play.Output);
+            play.Run("wait 2");
+            Assert.Equal(STATE.GAME_END, jsGameManager.state);
+            Assert.Equal("completeImg sprite=fail_text", play.Line("completeImg"));
+        }
+    }
+
+    [Fact]
+    public void SwapExchangesTheLoadedAndTheNextBubble()
+    {
+        using (var play = new Play(p => Ready(p)))
+        {
+            play.Boot().Start("puzzle", 1, 2);
+            int loaded = Play.Loaded, next = Play.Next;
+            play.Run("click changeBubbleBtn");
+            Assert.Equal(next, Play.Loaded);
+            Assert.Equal(loaded, Play.Next);
+            Assert.Equal("shotBubble sprite=bubble_" + next, play.Line("shotBubble"));
+        }
+    }
+}
