@@ -143,4 +143,187 @@ public class PlayTests
             Assert.Equal("shotBubble sprite=bubble_" + next, play.Line("shotBubble"));
         }
     }
+
+    [Fact]
+    public void ItemsAreBoughtInPlayAndTheBombClearsAroundItsHit()
+    {
+        using (var play = new Play(p => { Ready(p); p.Write("Data.txt", "350\n"); p.Map(Stage2, "123412341", "23412341", "341234123"); }))
+        {
+            play.Boot().Start("puzzle", 1, 2);
+            play.Run("click useItembtn2");
+            Assert.Equal("itemCost \"400\"", play.Line("itemCost"));
+            Assert.Equal(GAME.PAUSE, js_gamePlay.gameStage);
+            play.Run("click buyBtn");
+            Assert.Contains("txt \"not enough coin\"", play.Show());
+            play.Run("click btn_no");
+            Assert.Equal(GAME.PLAY, js_gamePlay.gameStage);
+            play.Run("click useItembtn3", "click closeBtn");
+            Assert.Null(Play.Find("buyItemPanel"));
+            Assert.Equal(GAME.PLAY, js_gamePlay.gameStage);
+
+            play.Run("click useItembtn1", "click buyBtn");
+            Assert.Equal("50", play.File("Data.txt").Trim());
+            Assert.Equal("item1 sprite=icon_2_sm", play.Line("item1"));
+            play.Run("click useItembtn1");
+            Assert.Equal("shotBubble sprite=bubble_11", play.Line("shotBubble"));
+            int before = play.Game.getBubbleCount();
+            play.Shoot(300, 700);
+            Assert.Contains("bomb", play.Output);
+            Assert.True(play.Game.getBubbleCount() <= before - 5);
+            Assert.False(jsGameManager.useItem_1);
+            Assert.Equal("item1 sprite=icon_2_sm_disable", play.Line("item1"));
+        }
+    }
+
+    [Fact]
+    public void TheThunderClearsTheKindItHits()
+    {
+        // Item select slot 3 is the thunder.
+        using (var play = new Play(p => { Ready(p); p.Write("Data.txt", "300\n"); p.Map(Stage2, "121212121", "21212121", "121212121"); }))
+        {
+            play.Boot().Run("click Btn1_puzzle", "click topBtn1", "click btn_1", "click itemBtn3", "click startBtn", "wait 2.5");
+            play.Run("click useItembtn2");
+            Assert.Equal("shotBubble sprite=bubble_12", play.Line("shotBubble"));
+            play.Shoot(300, 700);
+            // It hits a 1: all fourteen 1s go, the twelve 2s stay.
+            Assert.Equal(0, play.Game.animalCount_1);
+            Assert.Equal(12, play.Game.animalCount_2);
+            Assert.Null(play.Line("bubble_0_0"));
+            Assert.False(jsGameManager.useItem_2);
+        }
+    }
+
+    [Fact]
+    public void TheSpringLiftsTheBoardBackToTheTopWall()
+    {
+        // Item select slot 4 is the spring.
+        using (var play = new Play(p => { Ready(p); p.Write("Data.txt", "300\n"); p.Map(Stage2, "123412341", "23412341"); }))
+        {
+            play.Boot().Run("click Btn1_puzzle", "click topBtn1", "click btn_1", "click itemBtn4", "click startBtn", "wait 2.5");
+            var wall = Play.Find("wall_top").transform;
+            for (int i = 0; i < 6; i++) play.Shoot(i % 2 == 0 ? 150 : 450, 700);
+            Assert.Equal(1000 - D, wall.localPosition.y, 1);
+            float row0 = Play.Find("bubble_0_0").transform.localPosition.y;
+            play.Run("click useItembtn3");
+            play.Shoot(300, 700);
+            Assert.Equal(1000, wall.localPosition.y, 1);
+            Assert.Equal(row0 + D, Play.Find("bubble_0_0").transform.localPosition.y, 1);
+            Assert.False(jsGameManager.useItem_3);
+        }
+    }
+
+    [Fact]
+    public void TheGuideLengthensTheAim()
+    {
+        // Item select slot 1 is the guide.
+        using (var play = new Play(p => { Ready(p); p.Write("Data.txt", "300\n"); }))
+        {
+            play.Boot().Run("click Btn1_puzzle", "click topBtn1", "click btn_1", "click itemBtn1", "click startBtn", "wait 2.5");
+            play.Run("touch 300 700");
+            Assert.NotNull(play.Line("6"));
+            Assert.Null(play.Line("12"));
+            play.Run("release", "wait 1.5", "click useItembtn4", "touch 300 700");
+            Assert.NotNull(play.Line("12"));
+            Assert.False(jsGameManager.useItem_4);
+        }
+    }
+
+    [Fact]
+    public void ArcadePullsTheBoardIntoViewAndStepsItDownOnATimer()
+    {
+        using (var play = new Play())
+        {
+            play.Boot().Run("click Btn2_arcade", "click topBtn1", "click btn_0", "click startBtn", "wait 1.6");
+            Assert.False(play.Game.isStart);
+            play.Run("wait 1.1");
+            Assert.True(play.Game.isStart);
+            Assert.Equal(650, play.Game.lastBubble.transform.localPosition.y, 1);
+            play.Run("wait 7.8");
+            Assert.DoesNotContain("arcadeBubbleDown", play.Output);
+            play.Run("wait 0.2");
+            Assert.Contains("arcadeBubbleDown", play.Output);
+            Assert.Equal(650 - D, play.Game.lastBubble.transform.localPosition.y, 1);
+            play.Run("wait 8");
+            Assert.Equal(650 - 2 * D, play.Game.lastBubble.transform.localPosition.y, 1);
+        }
+    }
+
+    [Fact]
+    public void PauseResumesReplaysOrGoesToTheList()
+    {
+        using (var play = new Play(p => Ready(p)))
+        {
+            play.Boot().Start("puzzle", 1, 2).Run("click pauseBtn");
+            Assert.Equal(GAME.PAUSE, js_gamePlay.gameStage);
+            Assert.NotNull(play.Line("resumeBtn"));
+            play.Run("click resumeBtn");
+            Assert.Equal(GAME.PLAY, js_gamePlay.gameStage);
+            Assert.Null(Play.Find("08_Panel_Pause"));
+            play.Run("click pauseBtn", "click replayBtn");
+            Assert.Equal(STATE.ITEM_SELECT, jsGameManager.state);
+            play.Run("click startBtn", "wait 2.5", "click pauseBtn", "click listBtn");
+            Assert.Equal(STATE.STAGE_SELECT, jsGameManager.state);
+            Assert.Null(Play.Find("bubble_0_0"));
+            Assert.Contains("[ads] show banner", play.Output);
+        }
+    }
+
+    [Fact]
+    public void TheTutorialWalksItsStepsOnTheFirstPlayOfTheFirstStage()
+    {
+        using (var play = new Play())
+        {
+            play.Boot().Start("puzzle", 1, 1);
+            Assert.True(js_gamePlay.isTutorial);
+            Assert.True(play.Has("tutorial.txt"));
+            Assert.Equal("changeBubbleBtn [disabled button]", play.Line("changeBubbleBtn"));
+            play.Run("touch 300 700", "release", "wait 1");
+            Assert.Equal(0, js_gamePlay.totalShotScore);
+
+            play.Run("click tutorialBtn", "wait 1.5");
+            Assert.Equal(600, js_gamePlay.score);
+            play.Run("wait 3.5", "click tutorialBtn", "wait 1.5");
+            Assert.Equal(1200, js_gamePlay.score);
+            int loaded = Play.Loaded, next = Play.Next;
+            play.Run("click tutorialBtn");
+            Assert.Equal(next, Play.Loaded);
+            play.Run("click tutorialBtn");
+            Assert.NotNull(play.Line("buyBtn"));
+            play.Run("click tutorialBtn");
+            Assert.Equal("0", play.File("Data.txt").Trim());
+            Assert.True(jsGameManager.useItem_1);
+            play.Run("click tutorialBtn");
+            Assert.Equal("shotBubble sprite=bubble_11", play.Line("shotBubble"));
+            Assert.False(js_gamePlay.isTutorial);
+            Assert.Equal("changeBubbleBtn [button]", play.Line("changeBubbleBtn"));
+            play.Run("wait 3");
+            Assert.Null(play.Line("tutorialBtn"));
+            play.Shoot(300, 700);
+            Assert.Equal(1, js_gamePlay.totalShotScore - 2);
+        }
+    }
+
+    [Fact]
+    public void ArcadePullsTheBoardDownWhenItsLowestRowIsCleared()
+    {
+        using (var play = new Play(p => p.Map("Map/arcade/level1", "222222222", "11111111", "222222222", "11111111")))
+        {
+            play.Boot().Start("arcade", 1, 1);
+            Assert.Equal(1, Play.Loaded);
+            var wall = Play.Find("wall_top").transform;
+            play.Run("touch 300 700", "release");
+            bool waited = false;
+            for (int i = 0; i < 100; i++)
+            {
+                play.Run("wait 0.02");
+                waited |= play.Game.isShot;
+            }
+            // The 1s of the lowest row pop; the board comes down until row 2 sits at 650.
+            Assert.True(waited);
+            Assert.False(play.Game.isShot);
+            Assert.Equal(650, play.Game.lastBubble.transform.localPosition.y, 1);
+            Assert.Equal(650 + 10 + 35.55f + 2 * D, wall.localPosition.y, 1);
+            Assert.Equal(1, js_gamePlay.totalShotScore);
+        }
+    }
 }
