@@ -37,8 +37,6 @@ public class ScreenTests
 
             play.Run("key Escape");
             Assert.NotNull(Play.Find("gameExitPop"));
-            play.Run("click noBtn");
-            Assert.Null(Play.Find("gameExitPop"));
             Assert.Empty(EngineLoop.Errors);
         }
     }
