@@ -27,7 +27,7 @@ public partial class js_Bubble
     /// </summary>
     public virtual void hitReset()
     {
-        hasCollider = false;
+        delCollider();
     }
 
     public virtual void delCollider()

@@ -45,11 +45,18 @@ public partial class js_gamePlay
 		if(!isButtonDown) return;
 		
 		// Kept within 80 degrees of straight up, so every shot climbs.
-		rot_ori = Mathf.Clamp(Mathf.Atan2(-(x - 295), y - 150) * Mathf.Rad2Deg, -80, 80);
+		rot_ori = Mathf.Clamp(angleTo(x, y), -80, 80);
 		arrow.transform.eulerAngles = new Vector3(0, 0, rot_ori);
 		guidePanel.SendMessage("setAngle", rot_ori * Mathf.Deg2Rad, SendMessageOptions.DontRequireReceiver);
 		
 		if(Input.GetMouseButtonUp(0)) shot();
+	}
+	
+	/// <summary>
+	/// The angle from the launch point to (x, y), in degrees.
+	/// </summary>
+	float angleTo(float x, float y) {
+		return Mathf.Atan2(-(x - 295), y - 150) * Mathf.Rad2Deg;
 	}
 	
 	/// <summary>
@@ -59,7 +66,7 @@ public partial class js_gamePlay
 	public virtual void shot() {
 		if(isTutorial) {
 			Vector3 p = tutorialPanel.GetComponent<js_tutorial>().point.transform.localPosition;
-			rot_ori = Mathf.Atan2(-(p.x - 295), p.y - 150) * Mathf.Rad2Deg;
+			rot_ori = angleTo(p.x, p.y);
 		}
 		isStart = false;
 		isButtonDown = false;
@@ -84,14 +91,14 @@ public partial class js_gamePlay
 		if((pos.x < R && angle > 0) || (pos.x > 640 - R && angle < 0)) s.transform.eulerAngles = new Vector3(0, 0, -angle);
 		
 		bool hit = pos.y >= wall.transform.localPosition.y - 10 - R;
-		foreach(Transform child in gameObject.GetComponentsInChildren(typeof(Transform))) {
-			if(hit) break;
+		if(!hit) foreach(Transform child in gameObject.GetComponentsInChildren(typeof(Transform))) {
 			if(child.gameObject.tag != "BUBBLE") continue;
 			js_Bubble bubble = child.GetComponent<js_Bubble>();
 			Vector3 d = child.localPosition - pos;
 			if(bubble.hasCollider && d.x * d.x + d.y * d.y < (R * 1.8f) * (R * 1.8f)) {
 				hit = true;
 				if(bubbleNum == 12) thunderCollNum(bubble.getAnimalNum());
+				break;
 			}
 		}
 		if(hit) addShotBubble(new Vector2(pos.x, pos.y));

@@ -100,7 +100,7 @@ namespace UnityEngine
         {
             if (!go.activeInHierarchy) return;
             foreach (var c in go.components) if (type.IsInstanceOfType(c)) found.Add(c);
-            foreach (var child in go.transform.children.ToArray()) Collect(child.gameObject, type, found);
+            foreach (var child in go.transform.children) Collect(child.gameObject, type, found);
         }
 
         public static GameObject Find(string name) { return EngineLoop.Find(name); }
