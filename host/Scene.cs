@@ -123,7 +123,7 @@ public static class Scene
             var top = Button<js_levelSelectBtn>("topBtn" + i, level);
             var t = typeof(js_levelSelect);
             t.GetField("btn" + i).SetValue(levelSelect, top.GetComponent<UIButton>());
-            t.GetField("lock" + i).SetValue(levelSelect, Sprite("lock" + i, top, "lock_top"));
+            t.GetField("lock" + i).SetValue(levelSelect, Sprite("lock" + i, top, i == 1 ? "select_top_1" : "lock_top"));
             t.GetField("star" + i).SetValue(levelSelect, Label("star" + i, top, 0, -40));
             t.GetField("score" + i).SetValue(levelSelect, Label("score" + i, top, 0, -80));
         }

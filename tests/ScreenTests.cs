@@ -107,6 +107,7 @@ public class ScreenTests
             Assert.Equal("star1 \"5/300\"", play.Line("star1"));
             Assert.Equal("score1 \"800\"", play.Line("score1"));
             Assert.Equal("topBtn2 [disabled button]", play.Line("topBtn2"));
+            Assert.Equal("lock1 sprite=select_top_1", play.Line("lock1"));
 
             play.Run("touch 320 500", "drag 320 600", "wait 0.1");
             Assert.Equal(210, Play.Find("topBtn1").transform.localPosition.y, 0);
@@ -121,6 +122,7 @@ public class ScreenTests
 
             play.Run("click Btn2_arcade");
             Assert.NotNull(play.Line("comingSoon"));
+            Assert.Equal("lock1 sprite=select_top_1", play.Line("lock1"));
             play.Run("click topBtn1");
             Assert.Equal("100", jsGameManager.selectedLevel);
         }
