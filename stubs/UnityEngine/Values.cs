@@ -96,12 +96,7 @@ namespace UnityEngine
         public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return keysUp.Contains(key); }
 
-        public static void ResetInputAxes()
-        {
-            keysDown.Clear();
-            keysUp.Clear();
-            mouseDown = mouseUp = false;
-        }
+        public static void ResetInputAxes() { EndFrame(); }
 
         public static void Touch(float x, float y) { mousePosition = new Vector3(x, y, 0); mouseDown = mouseHeld = true; }
         public static void Drag(float x, float y) { mousePosition = new Vector3(x, y, 0); }
