@@ -40,6 +40,14 @@ public static class Scene
         return go;
     }
 
+    /// <summary>A button whose click sends functionName to target.</summary>
+    static void SendsOnClick(GameObject button, GameObject target, string functionName)
+    {
+        var message = button.GetComponent<UIButtonMessage>();
+        message.target = target;
+        message.functionName = functionName;
+    }
+
     static void SetPrivate(object target, string field, object value)
     {
         target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
@@ -187,16 +195,12 @@ public static class Scene
         // Agreement screens, each with an OK button that sends BtnOkClick to its panel.
         var agreePerson = Make("gameAgreeperson", root);
         agreePerson.AddComponent<AgreePerson>().testlist = Make("testlist", agreePerson).AddComponent<UITextList>();
-        var okPerson = Button<UIButtonMessage>("okBtn", agreePerson, 0, -400).GetComponent<UIButtonMessage>();
-        okPerson.target = agreePerson;
-        okPerson.functionName = "BtnOkClick";
+        SendsOnClick(Button<UIButtonMessage>("okBtn", agreePerson, 0, -400), agreePerson, "BtnOkClick");
         var agreeUse = Make("gameAgreeuse", root);
         var use = agreeUse.AddComponent<AgreeUse>();
         use.testlist = Make("testlist", agreeUse).AddComponent<UITextList>();
         use.gameAgreeperson = agreePerson;
-        var okUse = Button<UIButtonMessage>("okBtn", agreeUse, 0, -400).GetComponent<UIButtonMessage>();
-        okUse.target = agreeUse;
-        okUse.functionName = "BtnOkClick";
+        SendsOnClick(Button<UIButtonMessage>("okBtn", agreeUse, 0, -400), agreeUse, "BtnOkClick");
 
         // More games.
         var more = Make("MoreGames", root);
@@ -215,9 +219,7 @@ public static class Scene
         var no = Button<UIButtonActivate>("noBtn", exitPop, 100, -50).GetComponent<UIButtonActivate>();
         no.target = exitPop;
         no.state = false;
-        var yes = Button<UIButtonMessage>("yesBtn", exitPop, -100, -50).GetComponent<UIButtonMessage>();
-        yes.target = gameManager;
-        yes.functionName = "appQuit";
+        SendsOnClick(Button<UIButtonMessage>("yesBtn", exitPop, -100, -50), gameManager, "appQuit");
 
         var commission = Sprite("Commission", root, "commission", 0, -500).gameObject;
         commission.SetActive(false);
