@@ -4,8 +4,6 @@ using Xunit;
 
 public class EndTests
 {
-    const string Stage2 = "Map/puzzle/level1/level2";
-
     static string Record(Play play, int level, int stage)
     {
         return play.File("Data" + level + ".txt").Split('\n')[stage - 1];
@@ -14,7 +12,7 @@ public class EndTests
     [Fact]
     public void AWinSavesTheScoreAndStarsPaysClearCoinsAndGoesOn()
     {
-        using (var play = new Play(p => { p.Level(1, "3_1_0_0_1"); p.Write("tutorial.txt", "0"); p.Map(Stage2, "...1111.."); }))
+        using (var play = new Play(p => { PlayTests.Ready(p); p.Map(PlayTests.Stage2, "...1111.."); }))
         {
             play.Boot().Start("puzzle", 1, 2).Shoot(300, 700).Run("wait 2");
             Assert.Equal(STATE.GAME_END, jsGameManager.state);
@@ -49,7 +47,7 @@ public class EndTests
     [Fact]
     public void EveryFifthPuzzleStartShowsAnInterstitial()
     {
-        using (var play = new Play(p => { p.Level(1, "3_1_0_0_1"); p.Write("tutorial.txt", "0"); p.Map(Stage2, "...1111.."); }))
+        using (var play = new Play(p => { PlayTests.Ready(p); p.Map(PlayTests.Stage2, "...1111.."); }))
         {
             play.Boot().Start("puzzle", 1, 2);
             for (int start = 1; start <= 5; start++)

@@ -3,11 +3,11 @@ using Xunit;
 
 public class PlayTests
 {
-    const string Stage2 = "Map/puzzle/level1/level2";
+    internal const string Stage2 = "Map/puzzle/level1/level2";
     static readonly float D = 35.55f * Mathf.Sqrt(3);
 
     /// <summary>Level 1 stage 1 played and the tutorial seen, so stage 2 is open.</summary>
-    static void Ready(Play p)
+    internal static void Ready(Play p)
     {
         p.Level(1, "3_1_0_0_1");
         p.Write("tutorial.txt", "0");
