@@ -143,7 +143,7 @@ public static class Scene
         var stageList = Make("stageList", stage);
         var stageSelect = stageList.AddComponent<js_stageSelect>();
         stageSelect.scrollBg = Sprite("scrollBg", stageList, "scroll_bg", 303).gameObject;
-        stageSelect.scroll = Sprite("scroll", stageList, "scroll_thumb", 303, 180).gameObject;
+        stageSelect.scroll = Sprite("scroll", stageList, "scroll_thumb", 303, 222).gameObject;
         Button<js_stageCloseBtn>("closeBtn", stage, 250, 450);
 
         // Item select and the review pop-up.

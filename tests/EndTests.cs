@@ -89,6 +89,8 @@ public class EndTests
     [InlineData("puzzle", "1", "10", 31, 0, 1, 0)]
     [InlineData("puzzle", "5", "60", 40, 0, 3, 105)]
     [InlineData("arcade", "100", "5", 90, 0, 3, 15)]
+    [InlineData("arcade", "100", "60", 100, 0, 2, 30)]
+    [InlineData("arcade", "100", "60", 90, 0, 3, 65)]
     [InlineData("puzzle", "1", "10", 20, 1, 3, 0)]
     public void TheEndScreenRatesShotsAndPaysTheFirstClear(string mode, string level, string stage, int shots, int clearedBefore, int stars, int coins)
     {

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -182,10 +183,13 @@ public class PlayTests
         using (var play = new Play(p => { Ready(p); p.Write("Data.txt", "300\n"); p.Map(Stage2, "121212121", "21212121", "121212121"); }))
         {
             play.Boot().Run("click Btn1_puzzle", "click topBtn1", "click btn_1", "click itemBtn3", "click startBtn", "wait 2.5");
+            // A 1 under the 1 at the left end of row 2 sticks in row 3, the lowest row.
+            Arrive(play, new Vector2(60, 780));
+            Assert.Equal("bubble_3_0 sprite=bubble_1", play.Line("bubble_3_0"));
             play.Run("click useItembtn2");
             Assert.Equal("shotBubble sprite=bubble_12", play.Line("shotBubble"));
             play.Shoot(300, 700);
-            // It hits a 1: all fourteen 1s go, the twelve 2s stay.
+            // It hits a 1: all fifteen 1s go, the one in row 3 too; the twelve 2s stay.
             Assert.Equal(0, play.Game.animalCount_1);
             Assert.Equal(12, play.Game.animalCount_2);
             Assert.Null(play.Line("bubble_0_0"));
@@ -222,8 +226,11 @@ public class PlayTests
             play.Run("touch 300 700");
             Assert.NotNull(play.Line("6"));
             Assert.Null(play.Line("12"));
-            play.Run("release", "wait 1.5", "click useItembtn4", "touch 300 700");
+            play.Run("release", "wait 1.5");
+            play.Clear();
+            play.Run("click useItembtn4", "touch 300 700");
             Assert.NotNull(play.Line("12"));
+            Assert.Single(play.Output.Split('\n'), l => l == "[audio] effect itemSelect");
             Assert.False(jsGameManager.useItem_4);
         }
     }
@@ -245,6 +252,17 @@ public class PlayTests
             Assert.Equal(650 - D, play.Game.lastBubble.transform.localPosition.y, 1);
             play.Run("wait 8");
             Assert.Equal(650 - 2 * D, play.Game.lastBubble.transform.localPosition.y, 1);
+        }
+    }
+
+    [Fact]
+    public void AMapWithNoEmptyRowDrawsFromAllItsKinds()
+    {
+        var rows = Enumerable.Range(0, 40).Select(r => r % 2 == 0 ? "121212121" : "21212121").ToArray();
+        using (var play = new Play(p => p.Map("Map/arcade/level1", rows)))
+        {
+            play.Boot().Start("arcade", 1, 1);
+            Assert.Contains(2, new[] { Play.Loaded, Play.Next });
         }
     }
 
@@ -292,7 +310,8 @@ public class PlayTests
             play.Run("click tutorialBtn");
             Assert.Equal("0", play.File("Data.txt").Trim());
             Assert.True(jsGameManager.useItem_1);
-            play.Run("click tutorialBtn");
+            play.Run("click tutorialBtn", "wait 1");
+            Assert.Equal(new Vector3(272, 64, 1), play.Game.tutorialPanel.GetComponent<js_tutorial>().txt.transform.localScale);
             Assert.Equal("shotBubble sprite=bubble_11", play.Line("shotBubble"));
             Assert.False(js_gamePlay.isTutorial);
             Assert.Equal("changeBubbleBtn [button]", play.Line("changeBubbleBtn"));

@@ -170,6 +170,11 @@ public class ScreenTests
             float thumb = Play.Find("scroll").transform.localPosition.y;
             play.Run("touch 623 " + (thumb + 533), "drag 623 " + (thumb + 433), "wait 0.1", "release");
             Assert.Equal(thumb - 100, Play.Find("scroll").transform.localPosition.y, 0);
+            // The thumb's ends, 222 and -332, show the grid's ends.
+            play.Run("touch 623 " + (thumb + 433), "drag 623 1060", "wait 0.1", "release");
+            Assert.Equal(220, Play.Find("btn_0").transform.localPosition.y, 0);
+            play.Run("touch 623 755", "drag 623 10", "wait 0.1", "release");
+            Assert.Equal(4841.573f, Play.Find("btn_0").transform.localPosition.y, 0);
 
             play.Run("click btn_2");
             Assert.Equal(STATE.ITEM_SELECT, jsGameManager.state);

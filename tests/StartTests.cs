@@ -27,7 +27,8 @@ public class StartTests
     [Theory]
     [InlineData("1\n1\n1\n2\n0\n", "menu")]
     [InlineData("1\n1\n1\n3\n0\n", "more")]
-    [InlineData("1\n1\n1\n3\n1\n", "neither")]
+    [InlineData("1\n1\n1\n3\n1\n", "menu")]
+    [InlineData("1\n1\n1\n", "menu")]
     public void TheFourthRunOpensTheMoreGamesPageOnce(string options, string page)
     {
         using (var play = new Play(p => p.Write("option.txt", options)))
@@ -36,6 +37,7 @@ public class StartTests
             Assert.Equal(page == "more", Play.Find("MoreGames") != null);
             Assert.Equal(page == "menu", jsGameManager.state == STATE.MENU);
             if (page == "more") Assert.Equal("1", play.File("option.txt").Split('\n')[4].Trim());
+            Assert.Empty(EngineLoop.Errors);
         }
     }
 
@@ -47,6 +49,7 @@ public class StartTests
             play.Boot();
             Assert.Equal("0", play.File("Data.txt").Trim());
             Assert.Equal("3\n3\n3\n3\n", play.File("ItemData.txt"));
+            Assert.Equal(new[] { 3, 3, 3, 3 }, jsDataManager.itemCount);
             Assert.Equal("1\n1\n1\n0\n", play.File("option.txt"));
             Assert.Equal(100, play.File("Data101.txt").Split('\n', StringSplitOptions.RemoveEmptyEntries).Length);
 

@@ -177,10 +177,10 @@ public class jsDataManager : MonoBehaviour
         sw.Close();
 
         itemCount = new int[4];
-        itemCount[0] = 1;
-        itemCount[1] = 1;
-        itemCount[2] = 1;
-        itemCount[3] = 1;
+        itemCount[0] = 3;
+        itemCount[1] = 3;
+        itemCount[2] = 3;
+        itemCount[3] = 3;
     }
 
     /// <summary>
@@ -267,7 +267,7 @@ public class jsDataManager : MonoBehaviour
         string tStart = sr.ReadLine();
 
         sr.Close();
-        excuteNum = int.Parse(tNum);
+        int.TryParse(tNum, out excuteNum);
 
         if (tBGM == null || tBGM == "" || tSound == null || tSound == "" || tBlind == null || tBlind == "" || tNum == null || tNum == "" || tStart == null || tStart == "")
         {

@@ -58,8 +58,8 @@ public class jsLoading : MonoBehaviour
                 titleImg.SetActive(false);
                 // At an excuteNum of 4 or more, the more-games page is shown only when
                 // startLoading is still 0; it is set to 1 and saved first, so later runs open
-                // neither page here.
-                if (jsDataManager.excuteNum >= 4)
+                // the menu.
+                if (jsDataManager.excuteNum >= 4 && jsDataManager.startLoading == 0)
                 {
                     if (jsDataManager.startLoading == 0)
                     {

@@ -37,9 +37,9 @@ public class js_MenuBtn : MonoBehaviour {
 			menu.SendMessage("closeRevoltAd", null, SendMessageOptions.DontRequireReceiver);
 		}
 		
-		// While the popup is open every other menu button is ignored. After getBtn or closeBtn has
-		// cleared the flag, execution continues here and plays the click sound a second time.
-		if( js_Menu.isRevoltAd ) return;
+		// While the popup is open every other menu button is ignored; getBtn and closeBtn are
+		// done here too, so their click sound plays once.
+		if( js_Menu.isRevoltAd || gameObject.name == "getBtn" || gameObject.name == "closeBtn" ) return;
 		
 		jsAudioManager.playEff( 12 ) ;
 		

@@ -118,9 +118,9 @@ public class js_gameBtns : MonoBehaviour
                 }
             }
         }
-        // Both this block and the one above match useItembtn4, so one tap in PLAY can play the
-        // sound and send the message twice, and this block has no null check on js_gamePlay.s.
-        if(this.gameObject.name == "useItembtn4" && js_gamePlay.gameStage == GAME.PLAY)
+        // Reached only when the block above did not match, so a tap on useItembtn4 is handled
+        // once.
+        else if(this.gameObject.name == "useItembtn4" && js_gamePlay.gameStage == GAME.PLAY)
         {
             jsAudioManager.playEff(11);
             if(jsGameManager.useItem_4)

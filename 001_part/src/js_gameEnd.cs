@@ -320,34 +320,34 @@ public class js_gameEnd : MonoBehaviour
 					else if (levelNum == 7 && stageNum > 50) {
 						clearCoinCount = 70;
 					}
-					else if (levelNum == 100 && stageNum > 0) {
+					else if (levelNum == 100 && stageNum <= 10) {
 						clearCoinCount = 5;
 					}
-					else if (levelNum == 100 && stageNum > 10) {
+					else if (levelNum == 100 && stageNum <= 20) {
 						clearCoinCount = 10;
 					}
-					else if (levelNum == 100 && stageNum > 20) {
+					else if (levelNum == 100 && stageNum <= 30) {
 						clearCoinCount = 15;
 					}
-					else if (levelNum == 100 && stageNum > 30) {
+					else if (levelNum == 100 && stageNum <= 40) {
 						clearCoinCount = 20;
 					}
-					else if (levelNum == 100 && stageNum > 40) {
+					else if (levelNum == 100 && stageNum <= 50) {
 						clearCoinCount = 25;
 					}
-					else if (levelNum == 100 && stageNum > 50) {
+					else if (levelNum == 100 && stageNum <= 60) {
 						clearCoinCount = 30;
 					}
-					else if (levelNum == 100 && stageNum > 60) {
+					else if (levelNum == 100 && stageNum <= 70) {
 						clearCoinCount = 35;
 					}
-					else if (levelNum == 100 && stageNum > 70) {
+					else if (levelNum == 100 && stageNum <= 80) {
 						clearCoinCount = 40;
 					}
-					else if (levelNum == 100 && stageNum > 80) {
+					else if (levelNum == 100 && stageNum <= 90) {
 						clearCoinCount = 45;
 					}
-					else if (levelNum == 100 && stageNum > 90) {
+					else if (levelNum == 100 && stageNum <= 100) {
 						clearCoinCount = 50;
 					}
 					else {
@@ -404,34 +404,34 @@ public class js_gameEnd : MonoBehaviour
 					else if (levelNum == 7 && stageNum > 50) {
 						clearCoinCount = 70 / tempNum;
 					}
-					else if (levelNum == 100 && stageNum > 0) {
+					else if (levelNum == 100 && stageNum <= 10) {
 						clearCoinCount = 10 / tempNum;
 					}
-					else if (levelNum == 100 && stageNum > 10) {
+					else if (levelNum == 100 && stageNum <= 20) {
 						clearCoinCount = 15 / tempNum;
 					}
-					else if (levelNum == 100 && stageNum > 20) {
+					else if (levelNum == 100 && stageNum <= 30) {
 						clearCoinCount = 20 / tempNum;
 					}
-					else if (levelNum == 100 && stageNum > 30) {
+					else if (levelNum == 100 && stageNum <= 40) {
 						clearCoinCount = 25 / tempNum;
 					}
-					else if (levelNum == 100 && stageNum > 40) {
+					else if (levelNum == 100 && stageNum <= 50) {
 						clearCoinCount = 30 / tempNum;
 					}
-					else if (levelNum == 100 && stageNum > 50) {
+					else if (levelNum == 100 && stageNum <= 60) {
 						clearCoinCount = 35 / tempNum;
 					}
-					else if (levelNum == 100 && stageNum > 60) {
+					else if (levelNum == 100 && stageNum <= 70) {
 						clearCoinCount = 40 / tempNum;
 					}
-					else if (levelNum == 100 && stageNum > 70) {
+					else if (levelNum == 100 && stageNum <= 80) {
 						clearCoinCount = 45 / tempNum;
 					}
-					else if (levelNum == 100 && stageNum > 80) {
+					else if (levelNum == 100 && stageNum <= 90) {
 						clearCoinCount = 50 / tempNum;
 					}
-					else if (levelNum == 100 && stageNum > 90) {
+					else if (levelNum == 100 && stageNum <= 100) {
 						clearCoinCount = 55 / tempNum;
 					}
 					else {

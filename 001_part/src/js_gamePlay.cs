@@ -520,7 +520,7 @@ public partial class js_gamePlay : MonoBehaviour {
 		}
 		
 		br.Close();
-		totalAnimalKineNum = ranAnimalArray.length - 1;
+		totalAnimalKineNum = ranAnimalArray.length;
 		
 		return null;
 		
@@ -956,7 +956,7 @@ public partial class js_gamePlay : MonoBehaviour {
 			} else {
 				Component[] comp2 = gameObject.GetComponentsInChildren(typeof(Transform));
 				if(comp2 != null) {
-					if(lastBubble.transform.localPosition.y > 650) q = 650 - lastBubble.transform.localPosition.y;
+					if(lastBubble.transform.localPosition.y + q > 650) q = 650 - lastBubble.transform.localPosition.y;
 					
 					foreach(Transform child in comp2) {
 						if(child.gameObject.tag == "BUBBLE") child.transform.localPosition = child.transform.localPosition = new Vector3(child.transform.localPosition.x, child.transform.localPosition.y + q, child.transform.localPosition.z);
@@ -1133,7 +1133,7 @@ public partial class js_gamePlay : MonoBehaviour {
 				startConnRow = tempRow;
 			}
 			
-			for(int i = tempRow; i < endConnRow; i++) {
+			for(int i = tempRow; i <= endConnRow; i++) {
 				for(int j = 0; j < 9; j++) {
 					// Thunder clears every cell in the scanned rows whose value equals checkObj,
 					// as set by thunderCollNum.

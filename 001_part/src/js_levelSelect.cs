@@ -275,7 +275,7 @@ public class js_levelSelect : MonoBehaviour {
 						setPosY(btn6, -183);
 						setPosY(btn7, -476);
 						setPosY(btn8, -476);
-					} else if (firstItem.transform.localPosition.y < 110) {
+					} else if (firstItem.transform.localPosition.y - (posY - pos) < 110) {
 						setPosY(btn1, 110);
 						setPosY(btn2, 110);
 						setPosY(btn3, -183);
@@ -296,7 +296,7 @@ public class js_levelSelect : MonoBehaviour {
 						setPosY(btn1, 403);
 						setPosY(btn2, 110);
 						setPosY(btn3, -183);
-					} else if (firstItem.transform.localPosition.y < 110) {
+					} else if (firstItem.transform.localPosition.y - (posY - pos) < 110) {
 						setPosY(btn1, 110);
 						setPosY(btn2, -183);
 						setPosY(btn3, -476);

@@ -56,7 +56,7 @@ public class js_stageSelect : MonoBehaviour
 	{
 		Vector3 scrollPosition = scroll.transform.localPosition;
 		// Resets the scrollbar to its top, and every later ratio is measured from this value.
-		scrollPosition.y = 180;
+		scrollPosition.y = 222;
 		scroll.transform.localPosition = scrollPosition;
 		defaultScrollY = scroll.transform.localPosition.y;
 		GameObject gameObject;

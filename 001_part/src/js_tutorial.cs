@@ -67,8 +67,7 @@ public class js_tutorial : MonoBehaviour
         {
             txt.spriteName = "tuto_6";
             int tempNumber11 = 265;
-            // The tween added below drives the caption scale to 246 x 43 while it runs. That
-            // replaces this 265 width for the tween's duration.
+            // The tween added below holds the caption at this 265 x 43 while it runs.
             txt.transform.localScale = new Vector3(tempNumber11, txt.transform.localScale.y, txt.transform.localScale.z);
             int tempNumber12 = 43;
             txt.transform.localScale = new Vector3(txt.transform.localScale.x, tempNumber12, txt.transform.localScale.z);
@@ -98,8 +97,8 @@ public class js_tutorial : MonoBehaviour
             // The callback is looked up by name on this GameObject, so renaming nextTuto breaks
             // the timer without a compile error.
             tweenScale1.eventReceiver = gameObject;
-            tweenScale1.from = new Vector3((float)246, (float)43, (float)1);
-            tweenScale1.to = new Vector3((float)246, (float)43, (float)1);
+            tweenScale1.from = new Vector3((float)265, (float)43, (float)1);
+            tweenScale1.to = new Vector3((float)265, (float)43, (float)1);
             tweenScale1.callWhenFinished = "nextTuto";
             tweenScale1.duration = 2.5f;
             // Setting enabled to true starts the tween. Style Once means it runs a single pass and
@@ -281,13 +280,13 @@ public class js_tutorial : MonoBehaviour
             hand.transform.localPosition = new Vector3(hand.transform.localPosition.x, tempNumber86, hand.transform.localPosition.z);
             // This works the same way as the step 2 timer: from equals to, the duration is 2.5
             // seconds, and then endTuto is called through eventReceiver. The tween holds the
-            // caption at 246 x 43, not the 272 x 64 set just above.
+            // caption at the 272 x 64 set just above.
             TweenScale tweenScale2 = (TweenScale)txt.gameObject.AddComponent(typeof(TweenScale));
             tweenScale2.method = UITweener.Method.Linear;
             tweenScale2.style = UITweener.Style.Once;
             tweenScale2.eventReceiver = gameObject;
-            tweenScale2.from = new Vector3((float)246, (float)43, (float)1);
-            tweenScale2.to = new Vector3((float)246, (float)43, (float)1);
+            tweenScale2.from = new Vector3((float)272, (float)64, (float)1);
+            tweenScale2.to = new Vector3((float)272, (float)64, (float)1);
             tweenScale2.callWhenFinished = "endTuto";
             tweenScale2.duration = 2.5f;
             tweenScale2.enabled = true;
