@@ -133,7 +133,7 @@ public partial class js_gamePlay : MonoBehaviour {
 		panel_top = GameObject.Find("panel_top");
 		panel_bottom = GameObject.Find("panel_bottom");
 		addItemPanel = GameObject.Find("buyItemPanel");
-		addItemPanel.transform.localPosition = addItemPanel.transform.localPosition = new Vector3(0, 0, addItemPanel.transform.localPosition.z);
+		addItemPanel.transform.localPosition = new Vector3(0, 0, addItemPanel.transform.localPosition.z);
 		itemUseBg.SetActive(false);
 		
 		// Tall screens: the top panel moves up 35 and the bottom and item panels move down 35, so
@@ -141,15 +141,15 @@ public partial class js_gamePlay : MonoBehaviour {
 		if(jsGameManager.h > 1066)
 		{
 			iphone5size = 35;
-			panel_top.transform.localPosition = panel_top.transform.localPosition = new Vector3(panel_top.transform.localPosition.x, panel_top.transform.localPosition.y + iphone5size, panel_top.transform.localPosition.z);
-			panel_bottom.transform.localPosition = panel_bottom.transform.localPosition = new Vector3(panel_bottom.transform.localPosition.x, panel_bottom.transform.localPosition.y - iphone5size, panel_bottom.transform.localPosition.z);
-			addItemPanel.transform.localPosition = addItemPanel.transform.localPosition = new Vector3(addItemPanel.transform.localPosition.x, addItemPanel.transform.localPosition.y - iphone5size, addItemPanel.transform.localPosition.z);
+			panel_top.transform.localPosition = new Vector3(panel_top.transform.localPosition.x, panel_top.transform.localPosition.y + iphone5size, panel_top.transform.localPosition.z);
+			panel_bottom.transform.localPosition = new Vector3(panel_bottom.transform.localPosition.x, panel_bottom.transform.localPosition.y - iphone5size, panel_bottom.transform.localPosition.z);
+			addItemPanel.transform.localPosition = new Vector3(addItemPanel.transform.localPosition.x, addItemPanel.transform.localPosition.y - iphone5size, addItemPanel.transform.localPosition.z);
 		}
 
 		// Half of the extra width beyond 640. For example, size 1.2 gives (768 − 640) / 2 = 64.
 		half = (int)((640 * jsGameManager.size - 640)/2 );
 
-		addItemPanel.transform.localPosition = addItemPanel.transform.localPosition = new Vector3(addItemPanel.transform.localPosition.x + half, addItemPanel.transform.localPosition.y, addItemPanel.transform.localPosition.z);
+		addItemPanel.transform.localPosition = new Vector3(addItemPanel.transform.localPosition.x + half, addItemPanel.transform.localPosition.y, addItemPanel.transform.localPosition.z);
 	}
 	
 	public virtual void Start () {
@@ -179,7 +179,7 @@ public partial class js_gamePlay : MonoBehaviour {
 		else
 		{
 			isTutorial = false;
-			tutorialPanel.transform.localPosition = tutorialPanel.transform.localPosition = new Vector3(2000, tutorialPanel.transform.localPosition.y, tutorialPanel.transform.localPosition.z);
+			tutorialPanel.transform.localPosition = new Vector3(2000, tutorialPanel.transform.localPosition.y, tutorialPanel.transform.localPosition.z);
 		}
 		getCoinCountNum = 0;
 		
@@ -195,7 +195,7 @@ public partial class js_gamePlay : MonoBehaviour {
 		lastBonus = 0;
 		
 		panel_top.SendMessage("setStage", jsGameManager.selectedStage, SendMessageOptions.DontRequireReceiver);
-		guidePanel.transform.localPosition = guidePanel.transform.localPosition = new Vector3(guidePanel.transform.localPosition.x, 0, guidePanel.transform.localPosition.z);
+		guidePanel.transform.localPosition = new Vector3(guidePanel.transform.localPosition.x, 0, guidePanel.transform.localPosition.z);
 
 		guidePanel.SendMessage("reset", null, SendMessageOptions.DontRequireReceiver);
 		
@@ -216,7 +216,7 @@ public partial class js_gamePlay : MonoBehaviour {
 		
 		// The wall starts at y = 1000. Bubble rows are laid out downward from it, and the puzzle
 		// item shift never lifts it above this.
-		wall.transform.localPosition = wall.transform.localPosition = new Vector3(wall.transform.localPosition.x, 1000, wall.transform.localPosition.z);
+		wall.transform.localPosition = new Vector3(wall.transform.localPosition.x, 1000, wall.transform.localPosition.z);
 		gameStage = GAME.PLAY;
 		
 		panel_bottom.SendMessage("disabledAllItem", null, SendMessageOptions.DontRequireReceiver);
@@ -562,9 +562,9 @@ public partial class js_gamePlay : MonoBehaviour {
 		itemUseBg.SetActive(true);
 		// The highlight behind the chosen item button. Buttons are 70 apart, and the positions are
 		// shifted by the wide-screen offset.
-		if(num == 11 ) itemUseBg.transform.localPosition = itemUseBg.transform.localPosition = new Vector3(70 + half , itemUseBg.transform.localPosition.y, itemUseBg.transform.localPosition.z);
-		if(num == 12 ) itemUseBg.transform.localPosition = itemUseBg.transform.localPosition = new Vector3(140 + half, itemUseBg.transform.localPosition.y, itemUseBg.transform.localPosition.z);
-		if(num == 13 ) itemUseBg.transform.localPosition = itemUseBg.transform.localPosition = new Vector3(210 + half, itemUseBg.transform.localPosition.y, itemUseBg.transform.localPosition.z);
+		if(num == 11 ) itemUseBg.transform.localPosition = new Vector3(70 + half , itemUseBg.transform.localPosition.y, itemUseBg.transform.localPosition.z);
+		if(num == 12 ) itemUseBg.transform.localPosition = new Vector3(140 + half, itemUseBg.transform.localPosition.y, itemUseBg.transform.localPosition.z);
+		if(num == 13 ) itemUseBg.transform.localPosition = new Vector3(210 + half, itemUseBg.transform.localPosition.y, itemUseBg.transform.localPosition.z);
 		
 		// Loading an item sets bubbleNum. checkCurrectBubble uses bubbleNum to choose the bomb or
 		// thunder path.
@@ -679,9 +679,9 @@ public partial class js_gamePlay : MonoBehaviour {
 		if(comp == null) return;
 		
 		foreach(Transform child in comp) {
-			if(child.gameObject.tag == "BUBBLE") child.transform.localPosition = child.transform.localPosition = new Vector3(child.transform.localPosition.x, child.transform.localPosition.y - D, child.transform.localPosition.z);
+			if(child.gameObject.tag == "BUBBLE") child.transform.localPosition = new Vector3(child.transform.localPosition.x, child.transform.localPosition.y - D, child.transform.localPosition.z);
 		}
-		wall.transform.localPosition = wall.transform.localPosition = new Vector3(wall.transform.localPosition.x, wall.transform.localPosition.y - D, wall.transform.localPosition.z);
+		wall.transform.localPosition = new Vector3(wall.transform.localPosition.x, wall.transform.localPosition.y - D, wall.transform.localPosition.z);
 		shotCount = 0;
 	}
 	
@@ -698,10 +698,10 @@ public partial class js_gamePlay : MonoBehaviour {
 			if(child.gameObject.tag == "BUBBLE") {
 				GameObject currectBubbles = GameObject.Find(child.gameObject.name);
 				currectBubbles.SendMessage("stopBlingMotion", null, SendMessageOptions.DontRequireReceiver);
-				child.transform.localPosition = child.transform.localPosition = new Vector3(child.transform.localPosition.x, child.transform.localPosition.y - D, child.transform.localPosition.z);
+				child.transform.localPosition = new Vector3(child.transform.localPosition.x, child.transform.localPosition.y - D, child.transform.localPosition.z);
 			}
 		}
-		wall.transform.localPosition = wall.transform.localPosition = new Vector3(wall.transform.localPosition.x, wall.transform.localPosition.y - D, wall.transform.localPosition.z);
+		wall.transform.localPosition = new Vector3(wall.transform.localPosition.x, wall.transform.localPosition.y - D, wall.transform.localPosition.z);
 		shotCount = 0;
 		endCheck();
 	}
@@ -834,7 +834,7 @@ public partial class js_gamePlay : MonoBehaviour {
 		t.duration = 0.3f;
 		t.enabled = true;
 		
-		s_preview.transform.localPosition = s_preview.transform.localPosition = new Vector3(-1000, s_preview.transform.localPosition.y, s_preview.transform.localPosition.z);
+		s_preview.transform.localPosition = new Vector3(-1000, s_preview.transform.localPosition.y, s_preview.transform.localPosition.z);
 		s_preview2.SetActive(true);
 	}
 	
@@ -949,9 +949,9 @@ public partial class js_gamePlay : MonoBehaviour {
 				Component[] comp = gameObject.GetComponentsInChildren(typeof(Transform));
 				if(comp != null) {
 					foreach(Transform child in comp) {
-						if(child.gameObject.tag == "BUBBLE") child.transform.localPosition = child.transform.localPosition = new Vector3(child.transform.localPosition.x, child.transform.localPosition.y + q, child.transform.localPosition.z);
+						if(child.gameObject.tag == "BUBBLE") child.transform.localPosition = new Vector3(child.transform.localPosition.x, child.transform.localPosition.y + q, child.transform.localPosition.z);
 					}
-					wall.transform.localPosition = wall.transform.localPosition = new Vector3(wall.transform.localPosition.x, wall.transform.localPosition.y+q, wall.transform.localPosition.z);
+					wall.transform.localPosition = new Vector3(wall.transform.localPosition.x, wall.transform.localPosition.y+q, wall.transform.localPosition.z);
 				}
 			} else {
 				Component[] comp2 = gameObject.GetComponentsInChildren(typeof(Transform));
@@ -959,9 +959,9 @@ public partial class js_gamePlay : MonoBehaviour {
 					if(lastBubble.transform.localPosition.y + q > 650) q = 650 - lastBubble.transform.localPosition.y;
 					
 					foreach(Transform child in comp2) {
-						if(child.gameObject.tag == "BUBBLE") child.transform.localPosition = child.transform.localPosition = new Vector3(child.transform.localPosition.x, child.transform.localPosition.y + q, child.transform.localPosition.z);
+						if(child.gameObject.tag == "BUBBLE") child.transform.localPosition = new Vector3(child.transform.localPosition.x, child.transform.localPosition.y + q, child.transform.localPosition.z);
 					}
-					wall.transform.localPosition = wall.transform.localPosition = new Vector3(wall.transform.localPosition.x, wall.transform.localPosition.y+q, wall.transform.localPosition.z);
+					wall.transform.localPosition = new Vector3(wall.transform.localPosition.x, wall.transform.localPosition.y+q, wall.transform.localPosition.z);
 				}
 			}
 		}		
@@ -1554,7 +1554,7 @@ public partial class js_gamePlay : MonoBehaviour {
 		
 		if(tutorial_num == 0)
 		{
-			tutorialPanel.transform.localPosition = tutorialPanel.transform.localPosition = new Vector3(0, tutorialPanel.transform.localPosition.y, tutorialPanel.transform.localPosition.z);
+			tutorialPanel.transform.localPosition = new Vector3(0, tutorialPanel.transform.localPosition.y, tutorialPanel.transform.localPosition.z);
 			tutorialPanel.SendMessage("init", tutorial_num, SendMessageOptions.DontRequireReceiver);
 			tutorial_num = 1;
 		} else if(tutorial_num == 1)
@@ -1563,12 +1563,12 @@ public partial class js_gamePlay : MonoBehaviour {
 		} else if(tutorial_num == 2)
 		{
 			Debug.Log("tutorial 2 view");
-			tutorialPanel.transform.localPosition = tutorialPanel.transform.localPosition = new Vector3(0, tutorialPanel.transform.localPosition.y, tutorialPanel.transform.localPosition.z);
+			tutorialPanel.transform.localPosition = new Vector3(0, tutorialPanel.transform.localPosition.y, tutorialPanel.transform.localPosition.z);
 			tutorialPanel.SendMessage("init", tutorial_num, SendMessageOptions.DontRequireReceiver);
 			tutorial_num = 3;
 		} else if(tutorial_num == 3)
 		{
-			tutorialPanel.transform.localPosition = tutorialPanel.transform.localPosition = new Vector3(2000, tutorialPanel.transform.localPosition.y, tutorialPanel.transform.localPosition.z);
+			tutorialPanel.transform.localPosition = new Vector3(2000, tutorialPanel.transform.localPosition.y, tutorialPanel.transform.localPosition.z);
 			tutorial_num = 4;
 			// Scaling from 1 to 1 changes nothing. It waits 0.5 s and then calls tutorial again to
 			// show step 4.
@@ -1583,12 +1583,12 @@ public partial class js_gamePlay : MonoBehaviour {
 			t.enabled = true;
 		} else if(tutorial_num == 4)
 		{
-			tutorialPanel.transform.localPosition = tutorialPanel.transform.localPosition = new Vector3(0, tutorialPanel.transform.localPosition.y, tutorialPanel.transform.localPosition.z);
+			tutorialPanel.transform.localPosition = new Vector3(0, tutorialPanel.transform.localPosition.y, tutorialPanel.transform.localPosition.z);
 			tutorialPanel.SendMessage("init", tutorial_num, SendMessageOptions.DontRequireReceiver);
 			tutorial_num = 5;
 		} else if(tutorial_num == 6)
 		{
-			tutorialPanel.transform.localPosition = tutorialPanel.transform.localPosition = new Vector3(0, tutorialPanel.transform.localPosition.y, tutorialPanel.transform.localPosition.z);
+			tutorialPanel.transform.localPosition = new Vector3(0, tutorialPanel.transform.localPosition.y, tutorialPanel.transform.localPosition.z);
 			tutorialPanel.SendMessage("init", tutorial_num, SendMessageOptions.DontRequireReceiver);
 			tutorial_num = 7;
 		} else if(tutorial_num == 7)
@@ -1619,10 +1619,10 @@ public partial class js_gamePlay : MonoBehaviour {
 		// Steps 1 and 5 fire the scripted shot; the others perform the shown action and move the
 		// tutorial on.
 		if(tutorial_num == 1) {
-			tutorialPanel.transform.localPosition = tutorialPanel.transform.localPosition = new Vector3(2000, tutorialPanel.transform.localPosition.y, tutorialPanel.transform.localPosition.z);
+			tutorialPanel.transform.localPosition = new Vector3(2000, tutorialPanel.transform.localPosition.y, tutorialPanel.transform.localPosition.z);
 			shot();
 		} else if(tutorial_num == 5) {
-			tutorialPanel.transform.localPosition = tutorialPanel.transform.localPosition = new Vector3(2000, tutorialPanel.transform.localPosition.y, tutorialPanel.transform.localPosition.z);
+			tutorialPanel.transform.localPosition = new Vector3(2000, tutorialPanel.transform.localPosition.y, tutorialPanel.transform.localPosition.z);
 			shot();
 		} else if(tutorial_num == 7) {
 			changeBubble();
@@ -1640,6 +1640,6 @@ public partial class js_gamePlay : MonoBehaviour {
 	}
 	
 	public virtual void endTutorial() {
-		tutorialPanel.transform.localPosition = tutorialPanel.transform.localPosition = new Vector3(2000, tutorialPanel.transform.localPosition.y, tutorialPanel.transform.localPosition.z);
+		tutorialPanel.transform.localPosition = new Vector3(2000, tutorialPanel.transform.localPosition.y, tutorialPanel.transform.localPosition.z);
 	}
 }
