@@ -554,8 +554,8 @@ public partial class js_gamePlay : MonoBehaviour {
 			guidePanel.SendMessage("use", null, SendMessageOptions.DontRequireReceiver);
 			guidePanel.SendMessage("use", null, SendMessageOptions.DontRequireReceiver);
 			
-			GameObject gameObject = GameObject.Find("GameManager");
-			gameObject.SendMessage("setUseItem", 4, SendMessageOptions.DontRequireReceiver);
+			GameObject gameManager = GameObject.Find("GameManager");
+			gameManager.SendMessage("setUseItem", 4, SendMessageOptions.DontRequireReceiver);
 			panel_bottom.SendMessage("useItem", 4, SendMessageOptions.DontRequireReceiver);
 			return;
 		}		
@@ -933,8 +933,8 @@ public partial class js_gamePlay : MonoBehaviour {
 		if(s_num == 13) {
 			bubble.SendMessage("setCleard");
 			jsAudioManager.playEff(16);
-			GameObject obj = GameObject.Find("GameManager");
-			obj.SendMessage("setUseItem", 3, SendMessageOptions.DontRequireReceiver);
+			GameObject gameManager = GameObject.Find("GameManager");
+			gameManager.SendMessage("setUseItem", 3, SendMessageOptions.DontRequireReceiver);
 			panel_bottom.SendMessage("useItem", 3, SendMessageOptions.DontRequireReceiver);
 			itemUseBg.SetActive(false);
 			
@@ -1067,8 +1067,8 @@ public partial class js_gamePlay : MonoBehaviour {
 			
 			Debug.Log("bomb");
 			jsAudioManager.playEff(2);
-			GameObject obj = GameObject.Find("GameManager");
-			obj.SendMessage("setUseItem", 1, SendMessageOptions.DontRequireReceiver);
+			GameObject gameManager = GameObject.Find("GameManager");
+			gameManager.SendMessage("setUseItem", 1, SendMessageOptions.DontRequireReceiver);
 			panel_bottom.SendMessage("useItem", 1, SendMessageOptions.DontRequireReceiver);
 			itemUseBg.SetActive(false);
 			b.SendMessage("playAni", null, SendMessageOptions.DontRequireReceiver);
@@ -1102,8 +1102,8 @@ public partial class js_gamePlay : MonoBehaviour {
 		}else if(bubbleNum == 12) {
 			
 			jsAudioManager.playEff(18);
-			GameObject obj = GameObject.Find("GameManager");
-			obj.SendMessage("setUseItem", 2, SendMessageOptions.DontRequireReceiver);
+			GameObject gameManager = GameObject.Find("GameManager");
+			gameManager.SendMessage("setUseItem", 2, SendMessageOptions.DontRequireReceiver);
 			panel_bottom.SendMessage("useItem", 2, SendMessageOptions.DontRequireReceiver);
 			itemUseBg.SetActive(false);
 			currectBubble = new Array();
@@ -1401,8 +1401,8 @@ public partial class js_gamePlay : MonoBehaviour {
 		// shows the lose screen.
 		if(gameOverEndRow < 0 || gameOverEndRow < endConnRow - 15) {
 			gameOverBubbleBlindTime = 0;
-			GameObject gameObject = GameObject.Find("GameManager");
-			gameObject.SendMessage("gameEndView", false, SendMessageOptions.DontRequireReceiver);
+			GameObject gameManager = GameObject.Find("GameManager");
+			gameManager.SendMessage("gameEndView", false, SendMessageOptions.DontRequireReceiver);
 		} else {
 			gameOverBubbleBlindTime = 0.05f;
 		}
@@ -1417,8 +1417,8 @@ public partial class js_gamePlay : MonoBehaviour {
 	}
 	
 	public virtual void isWinMenu() {
-		GameObject gameObject = GameObject.Find("GameManager");
-		gameObject.SendMessage("gameEndView", true, SendMessageOptions.DontRequireReceiver);
+		GameObject gameManager = GameObject.Find("GameManager");
+		gameManager.SendMessage("gameEndView", true, SendMessageOptions.DontRequireReceiver);
 	}
 	
 	public virtual void pauseGame() {
@@ -1451,8 +1451,8 @@ public partial class js_gamePlay : MonoBehaviour {
 		
 		ui.SendMessage("hideGrad", score, SendMessageOptions.DontRequireReceiver);
 		
-		GameObject obj = GameObject.Find("GameManager");
-		obj.SendMessage("GameEnd_replay", true, SendMessageOptions.DontRequireReceiver);
+		GameObject gameManager = GameObject.Find("GameManager");
+		gameManager.SendMessage("GameEnd_replay", true, SendMessageOptions.DontRequireReceiver);
 	}
 	
 	public virtual void getCoin(Vector3 vec) {
