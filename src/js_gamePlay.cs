@@ -418,11 +418,11 @@ public partial class js_gamePlay : MonoBehaviour {
 		// The buffer holds two bytes per cell, but only the first mRow·mCol bytes are read as
 		// cells, at row·9 + col.
 		int dataCount = mRow * mCol*2 ;
-		byte[] fs = new byte[dataCount];
-		TextAsset BAs2 = Resources.Load(path, typeof(TextAsset)) as TextAsset;
-		MemoryStream ms = new MemoryStream(BAs2.bytes);
+		byte[] mapBytes = new byte[dataCount];
+		TextAsset mapAsset = Resources.Load(path, typeof(TextAsset)) as TextAsset;
+		MemoryStream ms = new MemoryStream(mapAsset.bytes);
 		BinaryReader br = new BinaryReader(ms);
-		int readCount = br.Read(fs, 0, dataCount);
+		int readCount = br.Read(mapBytes, 0, dataCount);
 		
 		
 		int nullBubble = 0;
@@ -438,7 +438,7 @@ public partial class js_gamePlay : MonoBehaviour {
 				// = 0.
 				float xP = j_a * (R * 2 ) + R - i_a % 2 * R ;
 				float yP = wall.transform.localPosition.y - 10 - (R + i_a * D) ;
-				byte val = fs[i_a * mCol + j_a];
+				byte val = mapBytes[i_a * mCol + j_a];
 				GameObject mBubble = null;
 				
 				// A byte of 99 marks an empty cell. A row made entirely of 99 ends the map.
@@ -635,16 +635,16 @@ public partial class js_gamePlay : MonoBehaviour {
 	/// redrawn with a kind still on the board, as long as any remain.
 	/// </summary>
 	void removeAnimalArray(int num) {
-		int temp = 0;
+		int removedKind = 0;
 		for(int i = 0; i < ranAnimalArray.length; i++) {
 			if(object.Equals(ranAnimalArray[i], num)) {
-				temp = (int)ranAnimalArray[i];
+				removedKind = (int)ranAnimalArray[i];
 				ranAnimalArray.Splice(i, 1);
 				totalAnimalKineNum--;
 				
 				if(totalAnimalKineNum > 0) {
 					if( s_preview != null && 
-					   temp == s_preview.GetComponent<js_Bubble>().getAnimalNum()
+					   removedKind == s_preview.GetComponent<js_Bubble>().getAnimalNum()
 					 ) {
 						object mAni = ranAnimalArray[  Random.Range(0,totalAnimalKineNum)  ];
 						s_preview.SendMessage("changeImg", mAni, SendMessageOptions.DontRequireReceiver);
@@ -854,78 +854,78 @@ public partial class js_gamePlay : MonoBehaviour {
 		float wallPostionY = wall.transform.localPosition.y - vec.y;
 		// Row from the distance below the wall. For example, with the wall at 1000 and a hit at y
 		// = 800, floor(200 / 61.57) = 3.
-		int y_temp = (int)Mathf.Floor(wallPostionY / D);
-		int x_temp;
+		int row = (int)Mathf.Floor(wallPostionY / D);
+		int col;
 		
-		x_temp = new int();
+		col = new int();
 		
-		if(y_temp%2==0)
+		if(row%2==0)
 		{
 			// Even rows: column = floor(x / 71.1), clamped to 0..8.
-			x_temp = (int)Mathf.Floor(vec.x/(R*2));
-			if(x_temp<0) x_temp = 0;
-			else if(x_temp>8) x_temp = 8;
+			col = (int)Mathf.Floor(vec.x/(R*2));
+			if(col<0) col = 0;
+			else if(col>8) col = 8;
 		}
 		else
 		{
 			// Odd rows are offset by R and hold only 8 cells, so the column is clamped to 0..7.
-			x_temp = (int)Mathf.Floor((vec.x-R)/(R*2));
-			if(x_temp<0) x_temp = 0;
-			else if(x_temp>7) x_temp = 7;
+			col = (int)Mathf.Floor((vec.x-R)/(R*2));
+			if(col<0) col = 0;
+			else if(col>7) col = 7;
 		}
 		
-		if(y_temp < 0) y_temp = 0;
+		if(row < 0) row = 0;
 		
 		// If the cell already holds an animal, the bubble moves to the free side of it, or drops a
 		// row when that side is taken or past the edge.
-		if(fieldArray[y_temp, x_temp] != 0 && fieldArray[y_temp, x_temp] < 10) {
-			GameObject hasBubble = GameObject.Find("bubble_" + y_temp + "_" + x_temp);
+		if(fieldArray[row, col] != 0 && fieldArray[row, col] < 10) {
+			GameObject hasBubble = GameObject.Find("bubble_" + row + "_" + col);
 			if(hasBubble) {
 				if(hasBubble.transform.localPosition.x > vec.x) {
-					x_temp--;
-					if(x_temp < 0 || fieldArray[y_temp, x_temp] != 0) {
-						x_temp++;
-						y_temp++;
+					col--;
+					if(col < 0 || fieldArray[row, col] != 0) {
+						col++;
+						row++;
 					}
 				}else if(hasBubble.transform.localPosition.x < vec.x) {
-					x_temp++;
-					if(x_temp > 8 || fieldArray[y_temp, x_temp] != 0) {
-						x_temp--;
-						y_temp++;
+					col++;
+					if(col > 8 || fieldArray[row, col] != 0) {
+						col--;
+						row++;
 					}
 				}
 				// Odd rows have no column 8, so that position goes down a row.
-				if(y_temp%2==1 && x_temp == 8) y_temp++;
+				if(row%2==1 && col == 8) row++;
 			} else {
 				// The grid says occupied but no object has that name, so the stale cell is
 				// cleared.
-				fieldArray[y_temp, x_temp] = 0;
+				fieldArray[row, col] = 0;
 			}
 		}
 		
 		// endConnRow must cover the new bubble so the connection scan reaches it.
-		if(endConnRow < y_temp) endConnRow = y_temp;
+		if(endConnRow < row) endConnRow = row;
 		
-		float xpos = x_temp * (R*2) + R + (y_temp%2)*R;
-		float ypos = wall.transform.localPosition.y - 10 - (R + y_temp * D);
+		float xpos = col * (R*2) + R + (row%2)*R;
+		float ypos = wall.transform.localPosition.y - 10 - (R + row * D);
 		GameObject bubble = null;
 		
 		bubble = Instantiate(Resources.Load("Prefabs/pfBubble")) as GameObject;
 		bubble.transform.parent = transform;
 		bubble.transform.localPosition = new Vector3(xpos, ypos,-1);
 		bubble.transform.localScale = new Vector3(330, 330, 330);
-		bubble.gameObject.name = "bubble_" + y_temp + "_" + x_temp;
+		bubble.gameObject.name = "bubble_" + row + "_" + col;
 		
 		bubble.SendMessage("changeImg", s_num, SendMessageOptions.DontRequireReceiver);
-		fieldArray[y_temp, x_temp] = s_num;
+		fieldArray[row, col] = s_num;
 		bubbleCount++;
 		addAnimalCount(s_num);
 		
 		// The whole board drops a row once the shots taken reach shotResetCount.
 		if(shotCount == shotResetCount) bubbleDown();
 		
-		checkRow = y_temp;
-		checkCol = x_temp;
+		checkRow = row;
+		checkCol = col;
 		checkBubble = bubble;
 		
 		// Item 13 is cleared at once and pushes the board up three rows (3D ≈ 184.7). In puzzle
@@ -942,26 +942,26 @@ public partial class js_gamePlay : MonoBehaviour {
 			// The item bubble is taken off bubbleCount but was never added to the animal counts.
 			bubbleCount--;
 			
-			float q = D * 3;
+			float lift = D * 3;
 			if(jsGameManager.selectedMode == "puzzle") {
-				if(wall.transform.localPosition.y + q > 1000) q = 1000 - wall.transform.localPosition.y;
+				if(wall.transform.localPosition.y + lift > 1000) lift = 1000 - wall.transform.localPosition.y;
 				
 				Component[] comp = gameObject.GetComponentsInChildren(typeof(Transform));
 				if(comp != null) {
 					foreach(Transform child in comp) {
-						if(child.gameObject.tag == "BUBBLE") child.transform.localPosition = new Vector3(child.transform.localPosition.x, child.transform.localPosition.y + q, child.transform.localPosition.z);
+						if(child.gameObject.tag == "BUBBLE") child.transform.localPosition = new Vector3(child.transform.localPosition.x, child.transform.localPosition.y + lift, child.transform.localPosition.z);
 					}
-					wall.transform.localPosition = new Vector3(wall.transform.localPosition.x, wall.transform.localPosition.y+q, wall.transform.localPosition.z);
+					wall.transform.localPosition = new Vector3(wall.transform.localPosition.x, wall.transform.localPosition.y+lift, wall.transform.localPosition.z);
 				}
 			} else {
-				Component[] comp2 = gameObject.GetComponentsInChildren(typeof(Transform));
-				if(comp2 != null) {
-					if(lastBubble.transform.localPosition.y + q > 650) q = 650 - lastBubble.transform.localPosition.y;
+				Component[] comp = gameObject.GetComponentsInChildren(typeof(Transform));
+				if(comp != null) {
+					if(lastBubble.transform.localPosition.y + lift > 650) lift = 650 - lastBubble.transform.localPosition.y;
 					
-					foreach(Transform child in comp2) {
-						if(child.gameObject.tag == "BUBBLE") child.transform.localPosition = new Vector3(child.transform.localPosition.x, child.transform.localPosition.y + q, child.transform.localPosition.z);
+					foreach(Transform child in comp) {
+						if(child.gameObject.tag == "BUBBLE") child.transform.localPosition = new Vector3(child.transform.localPosition.x, child.transform.localPosition.y + lift, child.transform.localPosition.z);
 					}
-					wall.transform.localPosition = new Vector3(wall.transform.localPosition.x, wall.transform.localPosition.y+q, wall.transform.localPosition.z);
+					wall.transform.localPosition = new Vector3(wall.transform.localPosition.x, wall.transform.localPosition.y+lift, wall.transform.localPosition.z);
 				}
 			}
 		}		
@@ -1043,13 +1043,13 @@ public partial class js_gamePlay : MonoBehaviour {
 				comboTime = comboDelay;
 			}
 			foreach(string chain in chainArray) {
-				int val2 = int.Parse(chain.Split("_"[0])[0]);
-				int colR = int.Parse(chain.Split("_"[0])[1]);
-				fieldArray[val2, colR] = 0;
+				int chainRow = int.Parse(chain.Split("_"[0])[0]);
+				int chainCol = int.Parse(chain.Split("_"[0])[1]);
+				fieldArray[chainRow, chainCol] = 0;
 				
 				// The floating-bubble scan starts two rows above the highest cleared cell. It
 				// starts at row 0 when the map reaches below row 4 no further.
-				if(startConnRow > (val2-2) ) startConnRow = (val2-2);
+				if(startConnRow > (chainRow-2) ) startConnRow = (chainRow-2);
 				if(startConnRow < 0) startConnRow = 0;
 				if(endConnRow < 4) startConnRow = 0;
 				GameObject currectBubbles = GameObject.Find("bubble_" + chain);
@@ -1238,8 +1238,8 @@ public partial class js_gamePlay : MonoBehaviour {
 	
 	void getChain(int row, int col) {
 		chainArray.push(row + "_" + col);
-		// evenRow is 0 for even rows and 1 for odd rows.
-		uint evenRow = row%2 == 0 ? 0u : 1u;
+		// rowParity is 0 for even rows and 1 for odd rows.
+		uint rowParity = row%2 == 0 ? 0u : 1u;
 		uint val = (uint)fieldArray[row, col];
 		
 		for(int i = -1; i <= 1; i++) {
@@ -1247,7 +1247,7 @@ public partial class js_gamePlay : MonoBehaviour {
 				if(i == 0 && j == 0) continue;
 				// The six hex neighbours: left, right, and above and below on both sides. The
 				// diagonal on the side away from the row's offset is skipped.
-				if(i == 0 || j == 0 || ( (j == -1 && evenRow == 0) || ( j == 1 && evenRow == 1 ) ) )
+				if(i == 0 || j == 0 || ( (j == -1 && rowParity == 0) || ( j == 1 && rowParity == 1 ) ) )
 					if(isNewChain(row+i, col+j, val)) {
 						getChain(row+i, col+j);
 					}
@@ -1256,7 +1256,7 @@ public partial class js_gamePlay : MonoBehaviour {
 	}
 	
 	bool isNewChain(int row, int col, uint val) {
-		int val2 = 0;
+		int cellVal = 0;
 		int found = -1;
 		bool isNew;
 		
@@ -1268,9 +1268,9 @@ public partial class js_gamePlay : MonoBehaviour {
 				if(object.Equals(chainArray[i], row+"_"+col)) found = i;
 			}
 			
-			val2 = getValue(row, col);
+			cellVal = getValue(row, col);
 			
-			isNew = val == val2;
+			isNew = val == cellVal;
 			if(isNew) {
 				isNew = (found == -1);
 			}
@@ -1345,15 +1345,15 @@ public partial class js_gamePlay : MonoBehaviour {
 	}
 	
 	void checkConnections(int row, int col) {
-		uint evenRow = row %2==0 ? 0u : 1u;
-		int oddRow = (int)evenRow - 1;
+		uint rowParity = row %2==0 ? 0u : 1u;
+		int oddRow = (int)rowParity - 1;
 		
 		connectionArray[row, col] = 1;
 		
 		// Never climbs above startConnRow, so rows above the scan window are not re-marked.
 		if(row>startConnRow && row > 0)
 		{
-			if(evenRow == 0) {
+			if(rowParity == 0) {
 				if(col > 0 && connectionArray[row-1, col-1] != 1 && fieldArray[row-1, col-1] != 0) checkConnections(row-1, col-1);
 				if(col < 8 && connectionArray[row-1, col] != 1 && fieldArray[row-1, col] != 0) checkConnections(row-1, col);
 			} else 
@@ -1366,7 +1366,7 @@ public partial class js_gamePlay : MonoBehaviour {
 		if(col < 8 && connectionArray[row, col+1] != 1 && fieldArray[row, col+1] != 0) checkConnections(row, col+1);
 		// Never goes below endConnRow, which bounds connectionArray.
 		if(row + 1 <= endConnRow){
-			if(evenRow == 0) {
+			if(rowParity == 0) {
 				if(col > 0 && connectionArray[row+1, col-1] != 1  && fieldArray[row+1, col-1] != 0)	checkConnections(row+1, col-1);
 				if(connectionArray[row+1, col] != 1 && fieldArray[row+1, col] != 0) checkConnections(row+1, col);
 			} else 
