@@ -17,7 +17,7 @@ public partial class js_Bubble : MonoBehaviour
 
     public bool endBubble;
 
-    private int val;
+    private int bubbleNum;
 
     private bool isCoinBubble;
 
@@ -41,12 +41,12 @@ public partial class js_Bubble : MonoBehaviour
 
     public virtual int getBubbleNum()
     {
-        return val;
+        return bubbleNum;
     }
 
     public virtual void setBubbleNum(int num)
     {
-        val = num;
+        bubbleNum = num;
         // A bubble number of -1 marks it as an end bubble; no other value clears that flag.
         if (num == -1)
         {
