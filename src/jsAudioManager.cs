@@ -89,31 +89,31 @@ public class jsAudioManager : MonoBehaviour
         audio_clips = new AudioClip[30];
         // Every AudioSource is stored in a static field, so a second instance's Awake replaces the
         // sources the static methods use.
-        bgmPlayer = (AudioSource)(object)gameObject.AddComponent(typeof(AudioSource));
+        bgmPlayer = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
         bgmPlayer.volume = 0.3f;
         bgmPlayer.loop = true;
-        effPlayer = (AudioSource)(object)gameObject.AddComponent(typeof(AudioSource));
+        effPlayer = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
         effPlayer.volume = 0.9f;
         effPlayer.loop = false;
-        bombEffSound = (AudioSource)(object)gameObject.AddComponent(typeof(AudioSource));
+        bombEffSound = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
         bombEffSound.volume = 0.9f;
         bombEffSound.loop = false;
-        thunderEffSound = (AudioSource)(object)gameObject.AddComponent(typeof(AudioSource));
+        thunderEffSound = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
         thunderEffSound.volume = 0.9f;
         thunderEffSound.loop = false;
-        springEffSound = (AudioSource)(object)gameObject.AddComponent(typeof(AudioSource));
+        springEffSound = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
         springEffSound.volume = 0.9f;
         springEffSound.loop = false;
-        comboEffSound = (AudioSource)(object)gameObject.AddComponent(typeof(AudioSource));
+        comboEffSound = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
         comboEffSound.volume = 0.9f;
         comboEffSound.loop = false;
-        readyEffSound = (AudioSource)(object)gameObject.AddComponent(typeof(AudioSource));
+        readyEffSound = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
         readyEffSound.volume = 1f;
         readyEffSound.loop = false;
-        coinEffSound = (AudioSource)(object)gameObject.AddComponent(typeof(AudioSource));
+        coinEffSound = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
         coinEffSound.volume = 0.5f;
         coinEffSound.loop = false;
-        starEffSound = (AudioSource)(object)gameObject.AddComponent(typeof(AudioSource));
+        starEffSound = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
         starEffSound.volume = 0.8f;
         starEffSound.loop = false;
         effArray = new Array();
@@ -126,16 +126,11 @@ public class jsAudioManager : MonoBehaviour
         AudioClip result = audio_clips[index];
         // Unity's overloaded equality is used, so a clip that has been destroyed also counts as
         // missing and is loaded again.
-        if ((UnityEngine.Object)result == (UnityEngine.Object)null)
+        if (result == null)
         {
-            object obj = _audioClipNames[index];
-            if (!(obj is string))
-            {
-                obj = RuntimeServices.Coerce(obj, typeof(string));
-            }
             // A path with no matching clip in Resources yields null, which is cached as null, so
             // the load is tried again on the next call.
-            result = (Resources.Load((string)obj) as AudioClip);
+            result = (Resources.Load((string)_audioClipNames[index]) as AudioClip);
             audio_clips[index] = result;
         }
         return result;
