@@ -31,13 +31,13 @@ public class js_top : MonoBehaviour
 	public virtual void setStage(string str)
 	{
 		curStage.text = str;
-		GameObject gameObject = GameObject.Find("DataManager");
+		GameObject dataManager = GameObject.Find("DataManager");
 		// Assumes the saved stage data is text with an underscore-separated field; an object named
 		// DataManager must exist.
-		string[] array = (((jsDataManager)gameObject.GetComponent(typeof(jsDataManager))).getStageData() as string).Split("_"[0]);
+		string[] stageFields = (((jsDataManager)dataManager.GetComponent(typeof(jsDataManager))).getStageData() as string).Split("_"[0]);
 		// The best score is taken from the second field, so data without an underscore makes this
 		// index fail.
-		bestScore.text = RuntimeServices.op_Addition(string.Empty, UnityBuiltins.parseInt(array[1]));
+		bestScore.text = RuntimeServices.op_Addition(string.Empty, UnityBuiltins.parseInt(stageFields[1]));
 	}
 
 	public virtual void Main()
