@@ -828,8 +828,8 @@ public class jsDataManager : MonoBehaviour
         if (PuzzleBestScore < score)
         {
             PuzzleBestScore = score;
-            GameObject manager = GameObject.Find("ADManager");
-            manager.SendMessage("GPGS_Leaderboard_Submit_Puzzlemode", PuzzleBestScore, SendMessageOptions.DontRequireReceiver);
+            GameObject adManager = GameObject.Find("ADManager");
+            adManager.SendMessage("GPGS_Leaderboard_Submit_Puzzlemode", PuzzleBestScore, SendMessageOptions.DontRequireReceiver);
         }
     }
     public void checkAcadeBestScore(int score)
@@ -838,8 +838,8 @@ public class jsDataManager : MonoBehaviour
         {
             AcadeBestScore = score;
 
-            GameObject manager = GameObject.Find("ADManager");
-            manager.SendMessage("GPGS_Leaderboard_Submit_Arcademode", AcadeBestScore, SendMessageOptions.DontRequireReceiver);
+            GameObject adManager = GameObject.Find("ADManager");
+            adManager.SendMessage("GPGS_Leaderboard_Submit_Arcademode", AcadeBestScore, SendMessageOptions.DontRequireReceiver);
         }
     }
     /// <summary>
