@@ -483,8 +483,8 @@ public class jsDataManager : MonoBehaviour
     {
         int i = 0;
         string line = string.Empty;
-        int r = 0;
-        int s = 0;
+        int star = 0;
+        int score = 0;
         StreamReader sr = File.OpenText(fileName + "/Data" + num + ".txt");
 
         if (num == 1)
@@ -494,19 +494,19 @@ public class jsDataManager : MonoBehaviour
             {
                 line = sr.ReadLine();
 
-                r = int.Parse(line.Split(char.Parse("_"))[0]);
-                s = int.Parse(line.Split(char.Parse("_"))[1]);
+                star = int.Parse(line.Split(char.Parse("_"))[0]);
+                score = int.Parse(line.Split(char.Parse("_"))[1]);
                 // Levels 1 to 8 feed the puzzle best score.
-                if (PuzzleBestScore < s)
-                    PuzzleBestScore = s;
+                if (PuzzleBestScore < score)
+                    PuzzleBestScore = score;
                 stage1.push(line.ToString());
 
                 // A stage counts as cleared when its star field is above zero.
-                if (r > 0)
+                if (star > 0)
                     stageClear1++;
-                stageTotalStar1 += r;
+                stageTotalStar1 += star;
                 
-                stageTotalScore1 += s;
+                stageTotalScore1 += score;
             }
         }
         else if (num == 2)
@@ -516,18 +516,18 @@ public class jsDataManager : MonoBehaviour
             {
                 line = sr.ReadLine();
 
-                r = int.Parse(line.Split(char.Parse("_"))[0]);
-                s = int.Parse(line.Split(char.Parse("_"))[1]);
-                if (PuzzleBestScore < s)
-                    PuzzleBestScore = s;
+                star = int.Parse(line.Split(char.Parse("_"))[0]);
+                score = int.Parse(line.Split(char.Parse("_"))[1]);
+                if (PuzzleBestScore < score)
+                    PuzzleBestScore = score;
 
                 stage2.push(line.ToString());
 
-                if (r > 0)
+                if (star > 0)
                     stageClear2++;
-                stageTotalStar2 += r;
+                stageTotalStar2 += star;
                 
-                stageTotalScore2 += s;
+                stageTotalScore2 += score;
             }
         }
         else if (num == 3)
@@ -536,19 +536,19 @@ public class jsDataManager : MonoBehaviour
             for (i = 1; i <= 100; i++)
             {
                 line = sr.ReadLine();
-                r = int.Parse(line.Split(char.Parse("_"))[0]);
-                s = int.Parse(line.Split(char.Parse("_"))[1]);
+                star = int.Parse(line.Split(char.Parse("_"))[0]);
+                score = int.Parse(line.Split(char.Parse("_"))[1]);
 
-                if (PuzzleBestScore < s)
-                    PuzzleBestScore = s;
+                if (PuzzleBestScore < score)
+                    PuzzleBestScore = score;
 
                 stage3.push(line.ToString());
 
-                if (r > 0)
+                if (star > 0)
                     stageClear3++;
-                stageTotalStar3 += r;
+                stageTotalStar3 += star;
                 
-                stageTotalScore3 += s;
+                stageTotalScore3 += score;
             }
         }
         else if (num == 4)
@@ -557,19 +557,19 @@ public class jsDataManager : MonoBehaviour
             for (i = 1; i <= 100; i++)
             {
                 line = sr.ReadLine();
-                r = int.Parse(line.Split(char.Parse("_"))[0]);
-                s = int.Parse(line.Split(char.Parse("_"))[1]);
+                star = int.Parse(line.Split(char.Parse("_"))[0]);
+                score = int.Parse(line.Split(char.Parse("_"))[1]);
 
-                if (PuzzleBestScore < s)
-                    PuzzleBestScore = s;
+                if (PuzzleBestScore < score)
+                    PuzzleBestScore = score;
 
                 stage4.push(line.ToString());
 
-                if (r > 0)
+                if (star > 0)
                     stageClear4++;
-                stageTotalStar4 += r;
+                stageTotalStar4 += star;
                 
-                stageTotalScore4 += s;
+                stageTotalScore4 += score;
             }
         }
         else if (num == 5)
@@ -578,18 +578,18 @@ public class jsDataManager : MonoBehaviour
             for (i = 1; i <= 100; i++)
             {
                 line = sr.ReadLine();
-                r = int.Parse(line.Split(char.Parse("_"))[0]);
-                s = int.Parse(line.Split(char.Parse("_"))[1]);
+                star = int.Parse(line.Split(char.Parse("_"))[0]);
+                score = int.Parse(line.Split(char.Parse("_"))[1]);
 
-                if (PuzzleBestScore < s)
-                    PuzzleBestScore = s;
+                if (PuzzleBestScore < score)
+                    PuzzleBestScore = score;
 
                 stage5.push(line.ToString());
-                if (r > 0)
+                if (star > 0)
                     stageClear5++;
-                stageTotalStar5 += r;
+                stageTotalStar5 += star;
                
-                stageTotalScore5 += s;
+                stageTotalScore5 += score;
             }
         }
         else if (num == 6)
@@ -598,18 +598,18 @@ public class jsDataManager : MonoBehaviour
             for (i = 1; i <= 100; i++)
             {
                 line = sr.ReadLine();
-                r = int.Parse(line.Split(char.Parse("_"))[0]);
-                s = int.Parse(line.Split(char.Parse("_"))[1]);
+                star = int.Parse(line.Split(char.Parse("_"))[0]);
+                score = int.Parse(line.Split(char.Parse("_"))[1]);
 
-                if (PuzzleBestScore < s)
-                    PuzzleBestScore = s;
+                if (PuzzleBestScore < score)
+                    PuzzleBestScore = score;
 
                 stage6.push(line.ToString());
-                if (r > 0)
+                if (star > 0)
                     stageClear6++;
-                stageTotalStar6 += r;
+                stageTotalStar6 += star;
                 
-                stageTotalScore6 += s;
+                stageTotalScore6 += score;
             }
         }
         else if (num == 7)
@@ -618,18 +618,18 @@ public class jsDataManager : MonoBehaviour
             for (i = 1; i <= 100; i++)
             {
                 line = sr.ReadLine();
-                r = int.Parse(line.Split(char.Parse("_"))[0]);
-                s = int.Parse(line.Split(char.Parse("_"))[1]);
+                star = int.Parse(line.Split(char.Parse("_"))[0]);
+                score = int.Parse(line.Split(char.Parse("_"))[1]);
 
-                if (PuzzleBestScore < s)
-                    PuzzleBestScore = s;
+                if (PuzzleBestScore < score)
+                    PuzzleBestScore = score;
 
                 stage7.push(line.ToString());
-                if (r > 0)
+                if (star > 0)
                     stageClear7++;
-                stageTotalStar7 += r;
+                stageTotalStar7 += star;
                 
-                stageTotalScore7 += s;
+                stageTotalScore7 += score;
             }
         }
         else if (num == 8)
@@ -638,18 +638,18 @@ public class jsDataManager : MonoBehaviour
             for (i = 1; i <= 100; i++)
             {
                 line = sr.ReadLine();
-                r = int.Parse(line.Split(char.Parse("_"))[0]);
-                s = int.Parse(line.Split(char.Parse("_"))[1]);
+                star = int.Parse(line.Split(char.Parse("_"))[0]);
+                score = int.Parse(line.Split(char.Parse("_"))[1]);
 
-                if (PuzzleBestScore < s)
-                    PuzzleBestScore = s;
+                if (PuzzleBestScore < score)
+                    PuzzleBestScore = score;
 
                 stage8.push(line.ToString());
-                if (r > 0)
+                if (star > 0)
                     stageClear8++;
-                stageTotalStar8 += r;
+                stageTotalStar8 += star;
                 
-                stageTotalScore8 += s;
+                stageTotalScore8 += score;
             }
         }
         else if (num == 100)
@@ -658,19 +658,19 @@ public class jsDataManager : MonoBehaviour
             for (i = 1; i <= 100; i++)
             {
                 line = sr.ReadLine();
-                r = int.Parse(line.Split(char.Parse("_"))[0]);
-                s = int.Parse(line.Split(char.Parse("_"))[1]);
+                star = int.Parse(line.Split(char.Parse("_"))[0]);
+                score = int.Parse(line.Split(char.Parse("_"))[1]);
 
                 // Levels 100 and 101 feed the arcade best score.
-                if (AcadeBestScore < s)
-                    AcadeBestScore = s;
+                if (AcadeBestScore < score)
+                    AcadeBestScore = score;
 
                 stage100.push(line.ToString());
-                if (r > 0)
+                if (star > 0)
                     stageClear100++;
-                stageTotalStar100 += r;
+                stageTotalStar100 += star;
                 
-                stageTotalScore100 += s;
+                stageTotalScore100 += score;
             }
         }
         else if (num == 101)
@@ -679,18 +679,18 @@ public class jsDataManager : MonoBehaviour
             for (i = 1; i <= 100; i++)
             {
                 line = sr.ReadLine();
-                r = int.Parse(line.Split(char.Parse("_"))[0]);
-                s = int.Parse(line.Split(char.Parse("_"))[1]);
+                star = int.Parse(line.Split(char.Parse("_"))[0]);
+                score = int.Parse(line.Split(char.Parse("_"))[1]);
 
-                if (AcadeBestScore < s)
-                    AcadeBestScore = s;
+                if (AcadeBestScore < score)
+                    AcadeBestScore = score;
 
                 stage101.push(line.ToString());
-                if (r > 0)
+                if (star > 0)
                     stageClear101++;
-                stageTotalStar101 += r;
+                stageTotalStar101 += star;
                 
-                stageTotalScore101 += s;
+                stageTotalScore101 += score;
             }
         }
 
