@@ -199,12 +199,12 @@ public class jsDataManager : MonoBehaviour
     }
 
     /// <summary>
-    /// num is 1-based, from 1 to 4. The change is made in memory only; saveItemDataFile must be
+    /// itemNumber is 1-based, from 1 to 4. The change is made in memory only; saveItemDataFile must be
     /// called to keep it. count may be negative to spend items.
     /// </summary>
-    public static void setItemData(int num, int count)
+    public static void setItemData(int itemNumber, int count)
     {
-        itemCount[num - 1] += count;
+        itemCount[itemNumber - 1] += count;
     }
     public void saveItemDataFile()
     {
