@@ -138,9 +138,9 @@ public class jsGameManager : UnityEngine.MonoBehaviour
 	public static int nGPGSLogin = 0;
 	
 	
-	public virtual void  SetLogin ( int log  ) 
+	public virtual void  SetLogin ( int loginState  ) 
 	{
-		nGPGSLogin = log;
+		nGPGSLogin = loginState;
 		
 		if (nGPGSLogin == 0)
 		{
@@ -407,9 +407,9 @@ public class jsGameManager : UnityEngine.MonoBehaviour
 	}
 	
 	
-	public virtual void  setBestScore ( int num  ) 
+	public virtual void  setBestScore ( int score  ) 
 	{
-		bestScore = num;
+		bestScore = score;
 	}
 	
 	
@@ -760,9 +760,9 @@ public class jsGameManager : UnityEngine.MonoBehaviour
 	bool gameEndIsWin;
 	
 	
-	public virtual void  gameEndView ( bool yn  ) 
+	public virtual void  gameEndView ( bool isWin  ) 
 	{
-		gameEndIsWin = yn;
+		gameEndIsWin = isWin;
 		TweenPosition component = (( TweenPosition ) (gameObject.AddComponent ( typeof(TweenPosition) ))) ;
 		component.method = UITweener.Method.Linear ;
 		component.style = UITweener.Style.Once ;
@@ -770,7 +770,7 @@ public class jsGameManager : UnityEngine.MonoBehaviour
 		component.from = new UnityEngine.Vector3 ( transform.localPosition.x, transform.localPosition.y, transform.localPosition.z ) ;
 		component.to = new UnityEngine.Vector3 ( transform.localPosition.x, transform.localPosition.y, transform.localPosition.z ) ;
 		component.callWhenFinished = "gameEndResultview" ;
-		if (yn)
+		if (isWin)
 		{
 			jsAudioManager.playEff ( 8 ) ;
 			component.duration = 0.5f;
@@ -813,16 +813,16 @@ public class jsGameManager : UnityEngine.MonoBehaviour
 	public virtual void  GameEnd_nextStage ( ) 
 	{
 		jsAudioManager.Play_Music ( 0 ) ;
-		int i = int.Parse ( selectedStage );
-		i++;
-		changeStage ( i.ToString ( ) ) ;
-		if (i > 100)
+		int stageNum = int.Parse ( selectedStage );
+		stageNum++;
+		changeStage ( stageNum.ToString ( ) ) ;
+		if (stageNum > 100)
 		{
-			int i2 = int.Parse ( selectedLevel );
-			i2++;
-			i = 1;
-			changeLevel ( i2.ToString ( ) ) ;
-			changeStage ( i.ToString ( ) ) ;
+			int levelNum = int.Parse ( selectedLevel );
+			levelNum++;
+			stageNum = 1;
+			changeLevel ( levelNum.ToString ( ) ) ;
+			changeStage ( stageNum.ToString ( ) ) ;
 		}
 		gameEnd.SetActive ( false ) ;
 		gameplay.SetActive ( false ) ;
