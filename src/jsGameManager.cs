@@ -176,7 +176,7 @@ public class jsGameManager : UnityEngine.MonoBehaviour
 	
 	public virtual void  debugLog ( string message  ) 
 	{
-		UnityEngine.Debug.Log ( ((string) (Boo.Lang.Runtime.RuntimeServices.op_Addition ( "debugLog : ", message ))) ) ;
+		UnityEngine.Debug.Log ( Boo.Lang.Runtime.RuntimeServices.op_Addition ( "debugLog : ", message ) ) ;
 	}
 	
 	
