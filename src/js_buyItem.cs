@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityScript;
 /// <summary>
 /// Purchase pop-up contents for item 1 to 4: description, current coins, in-game price and picture.
-/// Any other num leaves the previous contents as they were.
+/// Any other itemNum leaves the previous contents as they were.
 /// </summary>
 public class js_buyItem : MonoBehaviour
 {
@@ -21,10 +21,10 @@ public class js_buyItem : MonoBehaviour
     {
     }
     
-    public void initWithItemNum ( int num  )
+    public void initWithItemNum ( int itemNum  )
     {
-        Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("ItemNum=", num));
-        if(num == 1)
+        Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("ItemNum=", itemNum));
+        if(itemNum == 1)
         {
             this.script.text = "Pop the\nsurrounding\nbubbles.";
             this.myCoin.text = jsGameManager.myCoin.ToString();
@@ -37,7 +37,7 @@ public class js_buyItem : MonoBehaviour
             scale.y = 87;
             this.itemImg.transform.localScale = scale;
         }
-        if(num == 2)
+        if(itemNum == 2)
         {
             this.script.text = "All bubbles whth\nsame color pop.";
             this.myCoin.text = jsGameManager.myCoin.ToString();
@@ -48,7 +48,7 @@ public class js_buyItem : MonoBehaviour
             scale.y = 87;
             this.itemImg.transform.localScale = scale;
         }
-        if(num == 3)
+        if(itemNum == 3)
         {
             this.script.text = "Revert bubbles\nback to the\nstarting point.";
             this.myCoin.text = jsGameManager.myCoin.ToString();
@@ -59,7 +59,7 @@ public class js_buyItem : MonoBehaviour
             scale.y = 82;
             this.itemImg.transform.localScale = scale;
         }
-        if(num == 4)
+        if(itemNum == 4)
         {
             this.script.text = "Extends your aim,\nwhich helps your \naccuracy.";
             this.myCoin.text = jsGameManager.myCoin.ToString();
