@@ -45,11 +45,11 @@ public class js_OptionBtn : MonoBehaviour
 	/// <summary>
 	/// 1 shows "option_but_2"; any other value, not only 0, shows "option_but_1".
 	/// </summary>
-	public virtual void setBgmImg(int num)
+	public virtual void setBgmImg(int on)
 	{
 		UISprite bgmImg = (UISprite)GameObject.Find("bgm_btn_img").GetComponent(typeof(UISprite));
 		
-		if (num == 1) {
+		if (on == 1) {
 			bgmImg.spriteName = "option_but_2";
 		}
 		else {
@@ -57,11 +57,11 @@ public class js_OptionBtn : MonoBehaviour
 		}
 	}
 
-	public virtual void setSndImg(int num)
+	public virtual void setSndImg(int on)
 	{
 		UISprite soundImg = (UISprite)GameObject.Find("sound_btn_img").GetComponent(typeof(UISprite));
 		
-		if (num == 1) {
+		if (on == 1) {
 			soundImg.spriteName = "option_but_2";
 		}
 		else {
@@ -69,11 +69,11 @@ public class js_OptionBtn : MonoBehaviour
 		}
 	}
 
-	public virtual void setBlindImg(int num)
+	public virtual void setBlindImg(int on)
 	{
 		UISprite blindImg = (UISprite)GameObject.Find("blind_btn_img").GetComponent(typeof(UISprite));
 		
-		if (num == 1) {
+		if (on == 1) {
 			blindImg.spriteName = "option_but_2";
 		}
 		else {
