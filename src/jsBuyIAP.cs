@@ -64,8 +64,8 @@ public class jsBuyIAP : MonoBehaviour {
 				manager.SendMessage("buyCoinClose", null, SendMessageOptions.DontRequireReceiver);
 				// GameObject.Find returns null if Panel11_gamePlay is inactive or missing, and the
 				// SendMessage call would then throw.
-				GameObject  selectLayer =  GameObject.Find("Panel11_gamePlay") ;
-				selectLayer.SendMessage("addItemOk", null, SendMessageOptions.DontRequireReceiver);
+				GameObject  gamePlayLayer =  GameObject.Find("Panel11_gamePlay") ;
+				gamePlayLayer.SendMessage("addItemOk", null, SendMessageOptions.DontRequireReceiver);
 			}
 			else if( jsBuyCoin.state == "buyCoinConfirm" )
 			{
@@ -84,8 +84,8 @@ public class jsBuyIAP : MonoBehaviour {
 			if( jsBuyCoin.state == "buyItem" )
 			{
 				manager.SendMessage("buyCoinClose", null, SendMessageOptions.DontRequireReceiver);
-				GameObject  selectLayer =  GameObject.Find("Panel11_gamePlay") ;
-				selectLayer.SendMessage("closeAddItem", null, SendMessageOptions.DontRequireReceiver);
+				GameObject  gamePlayLayer =  GameObject.Find("Panel11_gamePlay") ;
+				gamePlayLayer.SendMessage("closeAddItem", null, SendMessageOptions.DontRequireReceiver);
 			}
 			else
 			{
