@@ -59,20 +59,14 @@ public class js_stageSelect : MonoBehaviour
 		scrollPosition.y = 222;
 		scroll.transform.localPosition = scrollPosition;
 		defaultScrollY = scroll.transform.localPosition.y;
-		GameObject gameObject;
 		System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(btnList);
 		while (enumerator.MoveNext())
 		{
-			object current = enumerator.Current;
-			if (!(current is GameObject))
-			{
-				current = RuntimeServices.Coerce(current, typeof(GameObject));
-			}
-			gameObject = (GameObject)current;
+			GameObject btn = (GameObject)enumerator.Current;
 			// Old buttons are destroyed before makeStageBtn replaces btnList, so reopening does
 			// not stack grids.
-			UnityEngine.Object.Destroy(gameObject);
-			UnityRuntimeServices.Update(enumerator, gameObject);
+			UnityEngine.Object.Destroy(btn);
+			UnityRuntimeServices.Update(enumerator, btn);
 		}
 		isButtonDown = false;
 		isMove = false;
@@ -83,61 +77,40 @@ public class js_stageSelect : MonoBehaviour
 
 	public virtual void Update()
 	{
-		Vector3 vector;
-		float num ;
-		float num2 ;
-		Vector3 vector2;
-		float num3 ;
-		Vector3 vector3;
-		System.Collections.IEnumerator enumerator;
-		Vector3 vector4;
-		float num4 ;
-		Vector3 localPosition;
-		GameObject gameObject2;
-		float num7; 
-		Vector3 vector5 ;
-		float num8 ;
-		Vector3 vector6;
-
 		if (Input.GetMouseButtonDown(0))
 		{
-			vector = Input.mousePosition;
-			firstPoint = vector.y;
+			Vector3 mousePosition = Input.mousePosition;
+			firstPoint = mousePosition.y;
 			// Converts screen pixels to UI units and takes off half the ad banner height, so
 			// touches line up with the layout.
-			num = vector.y/(float)Screen.height*jsGameManager.h - jsGameManager.admobHeight/2;
-			num2 = vector.x/(float)Screen.width*(640*jsGameManager.size);
+			float pointerY = mousePosition.y/Screen.height*jsGameManager.h - jsGameManager.admobHeight/2;
+			float pointerX = mousePosition.x/Screen.width*(640*jsGameManager.size);
 			isButtonDown = true;
-			posY = num;
-			float num5 = scroll.transform.localPosition.y + (float)padding;
+			posY = pointerY;
+			float scrollY = scroll.transform.localPosition.y + padding;
 			// A press counts as grabbing the scrollbar only within 15 units horizontally and 20
 			// vertically of the thumb centre.
-			if (num2>(float)scrollPadding + 320.0 - 15.0 + (float)resize && num2<(float)scrollPadding + 320.0 + 15.0 + (float)resize && num>num5 - 20.0 && num<num5 + 20.0)
+			if (pointerX>(float)scrollPadding + 320.0 - 15.0 + (float)resize && pointerX<(float)scrollPadding + 320.0 + 15.0 + (float)resize && pointerY>scrollY - 20.0 && pointerY<scrollY + 20.0)
 			{
 				UnityEngine.Debug.Log("scrolling");
 				isScrolling = true;
-				startScrollY = scroll.transform.localPosition.y + (float)padding;
-				touchY = num;
+				startScrollY = scroll.transform.localPosition.y + padding;
+				touchY = pointerY;
 			}
 		}
 		if (isButtonDown && !isScrolling)
 		{
-			vector2 = Input.mousePosition;
-			num3 = vector2.y/(float)Screen.height*jsGameManager.h - jsGameManager.admobHeight/2;
+			Vector3 mousePosition = Input.mousePosition;
+			float pointerY = mousePosition.y/Screen.height*jsGameManager.h - jsGameManager.admobHeight/2;
 			// The first button is the reference: a drag is refused when it would push that button
 			// outside 220 to 4842, so the grid stops at either end.
-			object @object = btnList[0];
-			if (!(@object is GameObject))
-			{
-				@object = RuntimeServices.Coerce(@object, typeof(GameObject));
-			}
-			GameObject gameObject = (GameObject)@object;
-			num4 = gameObject.transform.localPosition.y;
-			if (posY != (double)num3)
+			GameObject firstBtn = (GameObject)btnList[0];
+			float firstBtnY = firstBtn.transform.localPosition.y;
+			if (posY != (double)pointerY)
 			{
 				// Movement within 10 pixels of the press point still counts as a tap, so selectNum
 				// is not blocked by small jitter.
-				if (vector2.y>firstPoint - 10.0 && vector2.y<firstPoint + 10.0)
+				if (mousePosition.y>firstPoint - 10.0 && mousePosition.y<firstPoint + 10.0)
 				{
 					isMove = false;
 				}
@@ -145,66 +118,55 @@ public class js_stageSelect : MonoBehaviour
 				{
 					isMove = true;
 				}
-				enumerator = UnityRuntimeServices.GetEnumerator(btnList);
+				System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(btnList);
 				while (enumerator.MoveNext())
 				{
-					object current = enumerator.Current;
-					if (!(current is GameObject))
+					GameObject btn = (GameObject)enumerator.Current;
+					if (firstBtnY - (posY - pointerY)>=220f && firstBtnY - (posY - pointerY)<=4842f)
 					{
-						current = RuntimeServices.Coerce(current, typeof(GameObject));
-					}
-					gameObject2 = (GameObject)current;
-					if (!(num4 - (posY - (float)num3)>=220f))
-					{
-					}
-					else if (!(num4 - (posY - (float)num3)<=4842f))
-					{
-					}
-					else
-					{
-						float num6 = gameObject2.transform.localPosition.y - (posY - (float)num3);
-						vector5 = gameObject2.transform.localPosition;
-						vector5.y = num6;
-						gameObject2.transform.localPosition = vector5;
-						UnityRuntimeServices.Update(enumerator, gameObject2);
+						float newBtnY = btn.transform.localPosition.y - (posY - pointerY);
+						Vector3 localPosition = btn.transform.localPosition;
+						localPosition.y = newBtnY;
+						btn.transform.localPosition = localPosition;
+						UnityRuntimeServices.Update(enumerator, btn);
 					}
 				}
 				// Only the step since the last frame is applied, so the deltas add up to the whole
 				// drag.
-				posY = num3;
+				posY = pointerY;
 			}
 			// Keeps the scrollbar thumb matching the grid after a list drag.
-			rePositionScroll(num4);
+			rePositionScroll(firstBtnY);
 		}
 		else if (isButtonDown && isScrolling)
 		{
-			vector6 = Input.mousePosition;
-			num8 = vector6.y/(float)Screen.height*jsGameManager.h - jsGameManager.admobHeight/2;
-			float num9 = touchY - (float)num8;
+			Vector3 mousePosition = Input.mousePosition;
+			float pointerY = mousePosition.y/Screen.height*jsGameManager.h - jsGameManager.admobHeight/2;
+			float dragDelta = touchY - pointerY;
 			// Clamps the thumb to its limits, snapping to the nearest end when the drag
 			// overshoots.
-			if (startScrollY - num9<=(double)maxScrollY && startScrollY - num9>(double)minScrollY)
+			if (startScrollY - dragDelta<=(double)maxScrollY && startScrollY - dragDelta>(double)minScrollY)
 			{
-				num7 = startScrollY - num9 - (float)padding;
-				localPosition = scroll.transform.localPosition;
-				localPosition.y = num7;
+				float newScrollY = startScrollY - dragDelta - padding;
+				Vector3 localPosition = scroll.transform.localPosition;
+				localPosition.y = newScrollY;
 				scroll.transform.localPosition = localPosition;
 				rePositionBtns(scroll.transform.localPosition.y);
 			}
-			else if (startScrollY - num9>(double)maxScrollY)
+			else if (startScrollY - dragDelta>(double)maxScrollY)
 			{
-				int num10 = maxScrollY - padding;
-				vector3 = scroll.transform.localPosition;
-				vector3.y = num10;
-				scroll.transform.localPosition = vector3;
+				int newScrollY = maxScrollY - padding;
+				Vector3 localPosition = scroll.transform.localPosition;
+				localPosition.y = newScrollY;
+				scroll.transform.localPosition = localPosition;
 				rePositionBtns(scroll.transform.localPosition.y);
 			}
-			else if (startScrollY - num9<(double)minScrollY)
+			else if (startScrollY - dragDelta<(double)minScrollY)
 			{
-				int num11 = minScrollY - padding;
-				vector4 = scroll.transform.localPosition;
-				vector4.y = num11;
-				scroll.transform.localPosition = vector4;
+				int newScrollY = minScrollY - padding;
+				Vector3 localPosition = scroll.transform.localPosition;
+				localPosition.y = newScrollY;
+				scroll.transform.localPosition = localPosition;
 				rePositionBtns(scroll.transform.localPosition.y);
 			}
 		}
