@@ -192,26 +192,20 @@ public class js_stageSelect : MonoBehaviour
 	/// </summary>
 	public virtual void rePositionBtns(float yp)
 	{
-		float num = (defaultScrollY - (float)yp)/((float)maxScrollY - (float)minScrollY);
-		float num2 = (maxY - minY)*num;
+		float ratio = (defaultScrollY - yp)/((float)maxScrollY - (float)minScrollY);
+		float offset = (maxY - minY)*ratio;
 		var i = 0;
-		GameObject gameObject;
 		System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(btnList);
 		while (enumerator.MoveNext())
 		{
-			object current = enumerator.Current;
-			if (!(current is GameObject))
-			{
-				current = RuntimeServices.Coerce(current, typeof(GameObject));
-			}
-			gameObject = (GameObject)current;
+			GameObject btn = (GameObject)enumerator.Current;
 			// The integer division i/4 gives the row index, so the four buttons of a row share one
 			// y.
-			float num3 = 220f - i/4*210f + num2;
-			Vector3 localPosition = gameObject.transform.localPosition;
-			localPosition.y = num3;
-			gameObject.transform.localPosition = localPosition;
-			UnityRuntimeServices.Update(enumerator, gameObject);
+			float newBtnY = 220f - i/4*210f + offset;
+			Vector3 localPosition = btn.transform.localPosition;
+			localPosition.y = newBtnY;
+			btn.transform.localPosition = localPosition;
+			UnityRuntimeServices.Update(enumerator, btn);
 			i++;
 		}
 	}
@@ -221,11 +215,11 @@ public class js_stageSelect : MonoBehaviour
 	/// </summary>
 	public virtual void rePositionScroll(float yp)
 	{
-		float num = (yp - (float)minY)/(maxY - (float)minY);
-		float num2 = 	((float)maxScrollY - (float)minScrollY)*num;
-		float num3 = defaultScrollY - (float)num2;
+		float ratio = (yp - minY)/(maxY - minY);
+		float offset = 	((float)maxScrollY - (float)minScrollY)*ratio;
+		float newScrollY = defaultScrollY - offset;
 		Vector3 localPosition = scroll.transform.localPosition;
-		localPosition.y = num3;
+		localPosition.y = newScrollY;
 		scroll.transform.localPosition = localPosition;
 	}
 
@@ -297,47 +291,36 @@ public class js_stageSelect : MonoBehaviour
 	{
 		// Scrolls so the current stage sits one row below the top. Rows 0 to 7 leave the grid as
 		// it is, and the offset stops at 22 rows because 25 rows fit the grid.
-		int num = stageNumber/4 - 1;
-		if (num <= 0)
+		int rows = stageNumber/4 - 1;
+		if (rows <= 0)
 		{
 			return;
 		}
-		if (num>22)
+		if (rows>22)
 		{
-			num = 22;
+			rows = 22;
 		}
-		int num2 = 210*num;
-		int num3 = 0;
-		GameObject gameObject;
+		int offset = 210*rows;
+		int i = 0;
 		System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(btnList);
 		while (enumerator.MoveNext())
 		{
-			object current = enumerator.Current;
-			if (!(current is GameObject))
-			{
-				current = RuntimeServices.Coerce(current, typeof(GameObject));
-			}
-			gameObject = (GameObject)current;
-			float num4 = 220f - num3/4*210f + (float)num2;
-			Vector3 localPosition = gameObject.transform.localPosition;
-			localPosition.y = num4;
-			gameObject.transform.localPosition = localPosition;
-			UnityRuntimeServices.Update(enumerator, gameObject);
-			num3++;
+			GameObject btn = (GameObject)enumerator.Current;
+			float newBtnY = 220f - i/4*210f + offset;
+			Vector3 localPosition = btn.transform.localPosition;
+			localPosition.y = newBtnY;
+			btn.transform.localPosition = localPosition;
+			UnityRuntimeServices.Update(enumerator, btn);
+			i++;
 		}
 		checkMyScroll();
 	}
 
 	public virtual void checkMyScroll()
 	{
-		object @object = btnList[0];
-		if (!(@object is GameObject))
-		{
-			@object = RuntimeServices.Coerce(@object, typeof(GameObject));
-		}
-		GameObject gameObject = (GameObject)@object;
-		float num = gameObject.transform.localPosition.y;
-		rePositionScroll(num);
+		GameObject firstBtn = (GameObject)btnList[0];
+		float firstBtnY = firstBtn.transform.localPosition.y;
+		rePositionScroll(firstBtnY);
 	}
 
 	public virtual void selectNum(int btnNum)
