@@ -227,61 +227,59 @@ public class js_stageSelect : MonoBehaviour
 	{
 		var i = 0;
 		// Both selections are strings and throw when they are not integers.
-		int num = int.Parse(jsGameManager.selectedStage);
-		int num2 = int.Parse(jsGameManager.selectedLevel);
-		GameObject gameObject = GameObject.Find("DataManager");
-		UnityScript.Lang.Array levelData = ((jsDataManager)gameObject.GetComponent(typeof(jsDataManager))).getLevelData(num2);
+		int stage = int.Parse(jsGameManager.selectedStage);
+		int level = int.Parse(jsGameManager.selectedLevel);
+		GameObject dataManager = GameObject.Find("DataManager");
+		UnityScript.Lang.Array levelData = ((jsDataManager)dataManager.GetComponent(typeof(jsDataManager))).getLevelData(level);
 		btnList = new UnityScript.Lang.Array();
 		bool flag = false;
 		var j = 0;
 		while (j<100)
 		{
-			GameObject gameObject2 = null;
-			gameObject2 = (UnityEngine.Object.Instantiate(Resources.Load("Prefabs/pfStageBtn")) as GameObject);
-			gameObject2.transform.parent = base.transform;
-			gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
+			GameObject btn = (UnityEngine.Object.Instantiate(Resources.Load("Prefabs/pfStageBtn")) as GameObject);
+			btn.transform.parent = base.transform;
+			btn.transform.localScale = new Vector3(1f, 1f, 1f);
 			// Four columns 152 units apart starting at x -240, with rows 210 units apart starting
 			// at y 220.
-			gameObject2.transform.localPosition = new Vector3(-240f + (float)(j%4)*152f, 220f - (float)(j/4)*210f, -1f);
-			gameObject2.gameObject.name = "btn_" + (float)j;
-			int num3;
-			num3 = 0;
+			btn.transform.localPosition = new Vector3(-240f + (j%4)*152f, 220f - (j/4)*210f, -1f);
+			btn.gameObject.name = "btn_" + (float)j;
+			int stars = 0;
 			// Each entry is a string split on '_', and its first field is read as the star count.
 			string text = levelData[j] as string;
 			if (j == 0)
 			{
-				num3 = int.Parse(text.Split('_')[0]);
-				gameObject2.SendMessage("btnSetting", true, SendMessageOptions.DontRequireReceiver);
-				gameObject2.SendMessage("setStageNum", j + 1, SendMessageOptions.DontRequireReceiver);
-				gameObject2.SendMessage("setStar", num3, SendMessageOptions.DontRequireReceiver);
+				stars = int.Parse(text.Split('_')[0]);
+				btn.SendMessage("btnSetting", true, SendMessageOptions.DontRequireReceiver);
+				btn.SendMessage("setStageNum", j + 1, SendMessageOptions.DontRequireReceiver);
+				btn.SendMessage("setStar", stars, SendMessageOptions.DontRequireReceiver);
 			}
 			else if (!((string)levelData[j - 1]=="0_0_0_0_0"))
 			{
-				num3 = int.Parse(text.Split('_')[0]);
-				gameObject2.SendMessage("btnSetting", true, SendMessageOptions.DontRequireReceiver);
-				gameObject2.SendMessage("setStageNum", j + 1, SendMessageOptions.DontRequireReceiver);
-				gameObject2.SendMessage("setStar", num3, SendMessageOptions.DontRequireReceiver);
+				stars = int.Parse(text.Split('_')[0]);
+				btn.SendMessage("btnSetting", true, SendMessageOptions.DontRequireReceiver);
+				btn.SendMessage("setStageNum", j + 1, SendMessageOptions.DontRequireReceiver);
+				btn.SendMessage("setStar", stars, SendMessageOptions.DontRequireReceiver);
 			}
 			else if (jsGameManager.isTest)
 			{
-				num3 = int.Parse(text.Split('_')[0]);
-				gameObject2.SendMessage("btnSetting", true, SendMessageOptions.DontRequireReceiver);
-				gameObject2.SendMessage("setStageNum", j + 1, SendMessageOptions.DontRequireReceiver);
-				gameObject2.SendMessage("setStar", num3, SendMessageOptions.DontRequireReceiver);
+				stars = int.Parse(text.Split('_')[0]);
+				btn.SendMessage("btnSetting", true, SendMessageOptions.DontRequireReceiver);
+				btn.SendMessage("setStageNum", j + 1, SendMessageOptions.DontRequireReceiver);
+				btn.SendMessage("setStar", stars, SendMessageOptions.DontRequireReceiver);
 			}
 			else
 			{
-				gameObject2.SendMessage("btnSetting", false, SendMessageOptions.DontRequireReceiver);
+				btn.SendMessage("btnSetting", false, SendMessageOptions.DontRequireReceiver);
 			}
 			// The first stage with an empty record is highlighted as current and sets the starting
 			// scroll row.
 			if ((string)levelData[j] == "0_0_0_0_0" && !flag)
 			{
 				flag = true;
-				gameObject2.SendMessage("currectStage", null, SendMessageOptions.DontRequireReceiver);
+				btn.SendMessage("currectStage", null, SendMessageOptions.DontRequireReceiver);
 				i = j;
 			}
-			btnList.push(gameObject2);
+			btnList.push(btn);
 			j++;
 		}
 		checkMyStage(i);
@@ -338,17 +336,17 @@ public class js_stageSelect : MonoBehaviour
 
 	public virtual void closeSelectStage()
 	{
-		GameObject gameObject = 	GameObject.Find("GameManager");
+		GameObject gameManager = 	GameObject.Find("GameManager");
 		// Both modes currently send the same messages.
 		if (jsGameManager.selectedMode == "arcade")
 		{
-			gameObject.SendMessage("hideSelectStage", null, SendMessageOptions.DontRequireReceiver);
-			gameObject.SendMessage("viewSelectLevelFromStage", null, SendMessageOptions.DontRequireReceiver);
+			gameManager.SendMessage("hideSelectStage", null, SendMessageOptions.DontRequireReceiver);
+			gameManager.SendMessage("viewSelectLevelFromStage", null, SendMessageOptions.DontRequireReceiver);
 		}
 		else
 		{
-			gameObject.SendMessage("hideSelectStage", null, SendMessageOptions.DontRequireReceiver);
-			gameObject.SendMessage("viewSelectLevelFromStage", null, SendMessageOptions.DontRequireReceiver);
+			gameManager.SendMessage("hideSelectStage", null, SendMessageOptions.DontRequireReceiver);
+			gameManager.SendMessage("viewSelectLevelFromStage", null, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 }
