@@ -232,7 +232,7 @@ public class js_stageSelect : MonoBehaviour
 		GameObject dataManager = GameObject.Find("DataManager");
 		UnityScript.Lang.Array levelData = ((jsDataManager)dataManager.GetComponent(typeof(jsDataManager))).getLevelData(level);
 		btnList = new UnityScript.Lang.Array();
-		bool flag = false;
+		bool foundCurrent = false;
 		var j = 0;
 		while (j<100)
 		{
@@ -245,24 +245,24 @@ public class js_stageSelect : MonoBehaviour
 			btn.gameObject.name = "btn_" + (float)j;
 			int stars = 0;
 			// Each entry is a string split on '_', and its first field is read as the star count.
-			string text = levelData[j] as string;
+			string entry = levelData[j] as string;
 			if (j == 0)
 			{
-				stars = int.Parse(text.Split('_')[0]);
+				stars = int.Parse(entry.Split('_')[0]);
 				btn.SendMessage("btnSetting", true, SendMessageOptions.DontRequireReceiver);
 				btn.SendMessage("setStageNum", j + 1, SendMessageOptions.DontRequireReceiver);
 				btn.SendMessage("setStar", stars, SendMessageOptions.DontRequireReceiver);
 			}
 			else if (!((string)levelData[j - 1]=="0_0_0_0_0"))
 			{
-				stars = int.Parse(text.Split('_')[0]);
+				stars = int.Parse(entry.Split('_')[0]);
 				btn.SendMessage("btnSetting", true, SendMessageOptions.DontRequireReceiver);
 				btn.SendMessage("setStageNum", j + 1, SendMessageOptions.DontRequireReceiver);
 				btn.SendMessage("setStar", stars, SendMessageOptions.DontRequireReceiver);
 			}
 			else if (jsGameManager.isTest)
 			{
-				stars = int.Parse(text.Split('_')[0]);
+				stars = int.Parse(entry.Split('_')[0]);
 				btn.SendMessage("btnSetting", true, SendMessageOptions.DontRequireReceiver);
 				btn.SendMessage("setStageNum", j + 1, SendMessageOptions.DontRequireReceiver);
 				btn.SendMessage("setStar", stars, SendMessageOptions.DontRequireReceiver);
@@ -273,9 +273,9 @@ public class js_stageSelect : MonoBehaviour
 			}
 			// The first stage with an empty record is highlighted as current and sets the starting
 			// scroll row.
-			if ((string)levelData[j] == "0_0_0_0_0" && !flag)
+			if ((string)levelData[j] == "0_0_0_0_0" && !foundCurrent)
 			{
-				flag = true;
+				foundCurrent = true;
 				btn.SendMessage("currectStage", null, SendMessageOptions.DontRequireReceiver);
 				i = j;
 			}

@@ -20,7 +20,7 @@ public class js_starFillProgress : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		if (!((double)fillValue>=1.0))
+		if (!(fillValue>=1.0))
 		{
 			if (isFill)
 			{
