@@ -72,12 +72,12 @@ public class js_bottom : MonoBehaviour
     
     /// <summary>
     /// Switches one slot to the "add more" look: the badge becomes the add sprite at 36x37 and the
-    /// icon its disabled variant. Any num outside 1 to 4 changes nothing.
+    /// icon its disabled variant. Any slot outside 1 to 4 changes nothing.
     /// </summary>
-    public void disabledItem ( int num  )
+    public void disabledItem ( int slot  )
     {
         Vector3 scale;
-        switch(num)
+        switch(slot)
         {
         case 1:
             this.isEnabledItem1 = false;
@@ -125,10 +125,10 @@ public class js_bottom : MonoBehaviour
     /// Same result as disabledItem, run after an item is spent; slot 4 is the only case that also
     /// moves its badge.
     /// </summary>
-    public void useItem ( int num  )
+    public void useItem ( int slot  )
     {
         Vector3 scale;
-        switch(num)
+        switch(slot)
         {
         case 1:
             this.isEnabledItem1 = false;
@@ -179,10 +179,10 @@ public class js_bottom : MonoBehaviour
     /// sprite. The badge size differs from the add sprite's 36x37, so each switch has to set the
     /// scale again.
     /// </summary>
-    public void enabledItem ( int num  )
+    public void enabledItem ( int slot  )
     {
         Vector3 scale;
-        switch(num)
+        switch(slot)
         {
         case 1:
             this.isEnabledItem1 = true;
