@@ -28,11 +28,11 @@ public class js_tutorial : MonoBehaviour
     /// block sets only the fields it names, so anything it skips carries over from the earlier
     /// step.
     /// </summary>
-    public virtual void init(int num)
+    public virtual void init(int step)
     {
         // This step and step 2 never set arrow.spriteName, so the arrow keeps whatever sprite it
         // already had.
-        if (num == 0)
+        if (step == 0)
         {
             txt.spriteName = "tuto_7";
             int tempNumber1 = 246;
@@ -63,7 +63,7 @@ public class js_tutorial : MonoBehaviour
             float tempNumber10 = point.transform.localPosition.y + 20;
             hand.transform.localPosition = new Vector3(hand.transform.localPosition.x, tempNumber10, hand.transform.localPosition.z);
         }
-        if (num == 2)
+        if (step == 2)
         {
             txt.spriteName = "tuto_6";
             int tempNumber11 = 265;
@@ -105,7 +105,7 @@ public class js_tutorial : MonoBehaviour
             // then fires the callback once.
             tweenScale1.enabled = true;
         }
-        if (num == 4)
+        if (step == 4)
         {
             txt.spriteName = "tuto_5";
             int tempNumber21 = 230;
@@ -133,7 +133,7 @@ public class js_tutorial : MonoBehaviour
             float tempNumber30 = point.transform.localPosition.y + 20;
             hand.transform.localPosition = new Vector3(hand.transform.localPosition.x, tempNumber30, hand.transform.localPosition.z);
         }
-        if (num == 6)
+        if (step == 6)
         {
             txt.spriteName = "tuto_4";
             int tempNumber31 = 234;
@@ -158,7 +158,7 @@ public class js_tutorial : MonoBehaviour
             float tempNumber40 = point.transform.localPosition.y + 20;
             hand.transform.localPosition = new Vector3(hand.transform.localPosition.x, tempNumber40, hand.transform.localPosition.z);
         }
-        if (num == 7)
+        if (step == 7)
         {
             // Steps 7, 8 and 10 move the background and caption in y. Steps 0 to 6 never reset
             // those positions, so once this runs, earlier steps shown again keep the moved layout.
@@ -192,7 +192,7 @@ public class js_tutorial : MonoBehaviour
         }
         // This step uses the same caption and background as step 7. Only the arrow and point move:
         // the point goes to (465, 180) and the hand to (485, 200).
-        if (num == 8)
+        if (step == 8)
         {
             int tempNumber53 = 830;
             bg.transform.localPosition = new Vector3(bg.transform.localPosition.x, tempNumber53, bg.transform.localPosition.z);
@@ -222,7 +222,7 @@ public class js_tutorial : MonoBehaviour
             hand.transform.localPosition = new Vector3(hand.transform.localPosition.x, tempNumber64, hand.transform.localPosition.z);
         }
         // This step sets no caption scale, so the caption keeps the size from the previous step.
-        if (num == 9)
+        if (step == 9)
         {
             // The background and caption y both go to 1640, unlike the 830 and 826 used in steps
             // 7, 8 and 10.
@@ -249,7 +249,7 @@ public class js_tutorial : MonoBehaviour
             float tempNumber74 = point.transform.localPosition.y + 20;
             hand.transform.localPosition = new Vector3(hand.transform.localPosition.x, tempNumber74, hand.transform.localPosition.z);
         }
-        if (num == 10)
+        if (step == 10)
         {
             int tempNumber75 = 830;
             bg.transform.localPosition = new Vector3(bg.transform.localPosition.x, tempNumber75, bg.transform.localPosition.z);
