@@ -97,8 +97,8 @@ public class js_tutorial : MonoBehaviour
             // The callback is looked up by name on this GameObject, so renaming nextTuto breaks
             // the timer without a compile error.
             tweenScale1.eventReceiver = gameObject;
-            tweenScale1.from = new Vector3((float)265, (float)43, (float)1);
-            tweenScale1.to = new Vector3((float)265, (float)43, (float)1);
+            tweenScale1.from = new Vector3(265, 43, 1);
+            tweenScale1.to = new Vector3(265, 43, 1);
             tweenScale1.callWhenFinished = "nextTuto";
             tweenScale1.duration = 2.5f;
             // Setting enabled to true starts the tween. Style Once means it runs a single pass and
@@ -285,8 +285,8 @@ public class js_tutorial : MonoBehaviour
             tweenScale2.method = UITweener.Method.Linear;
             tweenScale2.style = UITweener.Style.Once;
             tweenScale2.eventReceiver = gameObject;
-            tweenScale2.from = new Vector3((float)272, (float)64, (float)1);
-            tweenScale2.to = new Vector3((float)272, (float)64, (float)1);
+            tweenScale2.from = new Vector3(272, 64, 1);
+            tweenScale2.to = new Vector3(272, 64, 1);
             tweenScale2.callWhenFinished = "endTuto";
             tweenScale2.duration = 2.5f;
             tweenScale2.enabled = true;
