@@ -35,21 +35,15 @@ public class js_tutorial : MonoBehaviour
         if (step == 0)
         {
             txt.spriteName = "tuto_7";
-            int tempNumber1 = 246;
             // The x and y of a vector are written in two separate steps. Each write copies the
             // other components from the current value, so the z of scale and position is never
             // touched.
-            txt.transform.localScale = new Vector3(tempNumber1, txt.transform.localScale.y, txt.transform.localScale.z);
-            int tempNumber2 = 43;
-            txt.transform.localScale = new Vector3(txt.transform.localScale.x, tempNumber2, txt.transform.localScale.z);
-            int tempNumber3 = 425;
-            arrow.transform.localPosition = new Vector3(tempNumber3, arrow.transform.localPosition.y, arrow.transform.localPosition.z);
-            int tempNumber4 = 640;
-            arrow.transform.localPosition = new Vector3(arrow.transform.localPosition.x, tempNumber4, arrow.transform.localPosition.z);
-            int tempNumber5 = 425;
-            point.transform.localPosition = new Vector3(tempNumber5, point.transform.localPosition.y, point.transform.localPosition.z);
-            int tempNumber6 = 548;
-            point.transform.localPosition = new Vector3(point.transform.localPosition.x, tempNumber6, point.transform.localPosition.z);
+            txt.transform.localScale = new Vector3(246, txt.transform.localScale.y, txt.transform.localScale.z);
+            txt.transform.localScale = new Vector3(txt.transform.localScale.x, 43, txt.transform.localScale.z);
+            arrow.transform.localPosition = new Vector3(425, arrow.transform.localPosition.y, arrow.transform.localPosition.z);
+            arrow.transform.localPosition = new Vector3(arrow.transform.localPosition.x, 640, arrow.transform.localPosition.z);
+            point.transform.localPosition = new Vector3(425, point.transform.localPosition.y, point.transform.localPosition.z);
+            point.transform.localPosition = new Vector3(point.transform.localPosition.x, 548, point.transform.localPosition.z);
             float tempNumber7 = point.transform.localPosition.x;
             // The button and hand read the point's position, so the point must be placed first in
             // every block. If the order is swapped, they take the previous step's point.
@@ -66,19 +60,13 @@ public class js_tutorial : MonoBehaviour
         if (step == 2)
         {
             txt.spriteName = "tuto_6";
-            int tempNumber11 = 265;
             // The tween added below holds the caption at this 265 x 43 while it runs.
-            txt.transform.localScale = new Vector3(tempNumber11, txt.transform.localScale.y, txt.transform.localScale.z);
-            int tempNumber12 = 43;
-            txt.transform.localScale = new Vector3(txt.transform.localScale.x, tempNumber12, txt.transform.localScale.z);
-            int tempNumber13 = 425;
-            arrow.transform.localPosition = new Vector3(tempNumber13, arrow.transform.localPosition.y, arrow.transform.localPosition.z);
-            int tempNumber14 = 1640;
-            arrow.transform.localPosition = new Vector3(arrow.transform.localPosition.x, tempNumber14, arrow.transform.localPosition.z);
-            int tempNumber15 = 425;
-            point.transform.localPosition = new Vector3(tempNumber15, point.transform.localPosition.y, point.transform.localPosition.z);
-            int tempNumber16 = 1548;
-            point.transform.localPosition = new Vector3(point.transform.localPosition.x, tempNumber16, point.transform.localPosition.z);
+            txt.transform.localScale = new Vector3(265, txt.transform.localScale.y, txt.transform.localScale.z);
+            txt.transform.localScale = new Vector3(txt.transform.localScale.x, 43, txt.transform.localScale.z);
+            arrow.transform.localPosition = new Vector3(425, arrow.transform.localPosition.y, arrow.transform.localPosition.z);
+            arrow.transform.localPosition = new Vector3(arrow.transform.localPosition.x, 1640, arrow.transform.localPosition.z);
+            point.transform.localPosition = new Vector3(425, point.transform.localPosition.y, point.transform.localPosition.z);
+            point.transform.localPosition = new Vector3(point.transform.localPosition.x, 1548, point.transform.localPosition.z);
             float tempNumber17 = point.transform.localPosition.x;
             tutorialBtn.transform.localPosition = new Vector3(tempNumber17, tutorialBtn.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
             float tempNumber18 = point.transform.localPosition.y;
@@ -108,22 +96,16 @@ public class js_tutorial : MonoBehaviour
         if (step == 4)
         {
             txt.spriteName = "tuto_5";
-            int tempNumber21 = 230;
-            txt.transform.localScale = new Vector3(tempNumber21, txt.transform.localScale.y, txt.transform.localScale.z);
-            int tempNumber22 = 40;
-            txt.transform.localScale = new Vector3(txt.transform.localScale.x, tempNumber22, txt.transform.localScale.z);
+            txt.transform.localScale = new Vector3(230, txt.transform.localScale.y, txt.transform.localScale.z);
+            txt.transform.localScale = new Vector3(txt.transform.localScale.x, 40, txt.transform.localScale.z);
             // From this step on, the arrow sprite is set explicitly. Steps 4 and 6 switch between
             // the right and down arrows.
             arrow.spriteName = "arrow_right";
-            int tempNumber23 = 500;
-            arrow.transform.localPosition = new Vector3(tempNumber23, arrow.transform.localPosition.y, arrow.transform.localPosition.z);
-            int tempNumber24 = 530;
-            arrow.transform.localPosition = new Vector3(arrow.transform.localPosition.x, tempNumber24, arrow.transform.localPosition.z);
+            arrow.transform.localPosition = new Vector3(500, arrow.transform.localPosition.y, arrow.transform.localPosition.z);
+            arrow.transform.localPosition = new Vector3(arrow.transform.localPosition.x, 530, arrow.transform.localPosition.z);
             // Here the arrow and point differ in x (500 and 613), so the hand goes to (633, 550).
-            int tempNumber25 = 613;
-            point.transform.localPosition = new Vector3(tempNumber25, point.transform.localPosition.y, point.transform.localPosition.z);
-            int tempNumber26 = 530;
-            point.transform.localPosition = new Vector3(point.transform.localPosition.x, tempNumber26, point.transform.localPosition.z);
+            point.transform.localPosition = new Vector3(613, point.transform.localPosition.y, point.transform.localPosition.z);
+            point.transform.localPosition = new Vector3(point.transform.localPosition.x, 530, point.transform.localPosition.z);
             float tempNumber27 = point.transform.localPosition.x;
             tutorialBtn.transform.localPosition = new Vector3(tempNumber27, tutorialBtn.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
             float tempNumber28 = point.transform.localPosition.y;
@@ -136,19 +118,13 @@ public class js_tutorial : MonoBehaviour
         if (step == 6)
         {
             txt.spriteName = "tuto_4";
-            int tempNumber31 = 234;
-            txt.transform.localScale = new Vector3(tempNumber31, txt.transform.localScale.y, txt.transform.localScale.z);
-            int tempNumber32 = 40;
-            txt.transform.localScale = new Vector3(txt.transform.localScale.x, tempNumber32, txt.transform.localScale.z);
+            txt.transform.localScale = new Vector3(234, txt.transform.localScale.y, txt.transform.localScale.z);
+            txt.transform.localScale = new Vector3(txt.transform.localScale.x, 40, txt.transform.localScale.z);
             arrow.spriteName = "arrow_down";
-            int tempNumber33 = 120;
-            arrow.transform.localPosition = new Vector3(tempNumber33, arrow.transform.localPosition.y, arrow.transform.localPosition.z);
-            int tempNumber34 = 245;
-            arrow.transform.localPosition = new Vector3(arrow.transform.localPosition.x, tempNumber34, arrow.transform.localPosition.z);
-            int tempNumber35 = 115;
-            point.transform.localPosition = new Vector3(tempNumber35, point.transform.localPosition.y, point.transform.localPosition.z);
-            int tempNumber36 = 150;
-            point.transform.localPosition = new Vector3(point.transform.localPosition.x, tempNumber36, point.transform.localPosition.z);
+            arrow.transform.localPosition = new Vector3(120, arrow.transform.localPosition.y, arrow.transform.localPosition.z);
+            arrow.transform.localPosition = new Vector3(arrow.transform.localPosition.x, 245, arrow.transform.localPosition.z);
+            point.transform.localPosition = new Vector3(115, point.transform.localPosition.y, point.transform.localPosition.z);
+            point.transform.localPosition = new Vector3(point.transform.localPosition.x, 150, point.transform.localPosition.z);
             float tempNumber37 = point.transform.localPosition.x;
             tutorialBtn.transform.localPosition = new Vector3(tempNumber37, tutorialBtn.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
             float tempNumber38 = point.transform.localPosition.y;
@@ -226,20 +202,14 @@ public class js_tutorial : MonoBehaviour
         {
             // The background and caption y both go to 1640, unlike the 830 and 826 used in steps
             // 7, 8 and 10.
-            int tempNumber65 = 1640;
-            bg.transform.localPosition = new Vector3(bg.transform.localPosition.x, tempNumber65, bg.transform.localPosition.z);
+            bg.transform.localPosition = new Vector3(bg.transform.localPosition.x, 1640, bg.transform.localPosition.z);
             txt.spriteName = "tuto_4";
-            int tempNumber66 = 1640;
-            txt.transform.localPosition = new Vector3(txt.transform.localPosition.x, tempNumber66, txt.transform.localPosition.z);
+            txt.transform.localPosition = new Vector3(txt.transform.localPosition.x, 1640, txt.transform.localPosition.z);
             arrow.spriteName = "arrow_down";
-            int tempNumber67 = 390;
-            arrow.transform.localPosition = new Vector3(tempNumber67, arrow.transform.localPosition.y, arrow.transform.localPosition.z);
-            int tempNumber68 = 160;
-            arrow.transform.localPosition = new Vector3(arrow.transform.localPosition.x, tempNumber68, arrow.transform.localPosition.z);
-            int tempNumber69 = 390;
-            point.transform.localPosition = new Vector3(tempNumber69, point.transform.localPosition.y, point.transform.localPosition.z);
-            int tempNumber70 = 55;
-            point.transform.localPosition = new Vector3(point.transform.localPosition.x, tempNumber70, point.transform.localPosition.z);
+            arrow.transform.localPosition = new Vector3(390, arrow.transform.localPosition.y, arrow.transform.localPosition.z);
+            arrow.transform.localPosition = new Vector3(arrow.transform.localPosition.x, 160, arrow.transform.localPosition.z);
+            point.transform.localPosition = new Vector3(390, point.transform.localPosition.y, point.transform.localPosition.z);
+            point.transform.localPosition = new Vector3(point.transform.localPosition.x, 55, point.transform.localPosition.z);
             float tempNumber71 = point.transform.localPosition.x;
             tutorialBtn.transform.localPosition = new Vector3(tempNumber71, tutorialBtn.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
             float tempNumber72 = point.transform.localPosition.y;
