@@ -87,18 +87,18 @@ public class MoregamesScreen : MonoBehaviour
 	/// </summary>
 	private void getRandomNumber()
 	{
-		ArrayList temp = new ArrayList();
+		ArrayList remaining = new ArrayList();
 		
 		for(int i=0; i<Moregames.MoregameManager.Instance.file.Length; i++)
 		{
-			temp.Add(i);
+			remaining.Add(i);
 		}
 		
 		for(int i=0; i<targetNum.Length; i++)
 		{
-			int rnd = Random.Range(0, temp.Count);
-			targetNum[i] = (int)temp[rnd];
-			temp.RemoveAt(rnd);
+			int rnd = Random.Range(0, remaining.Count);
+			targetNum[i] = (int)remaining[rnd];
+			remaining.RemoveAt(rnd);
 		}
 	}
 
