@@ -103,14 +103,14 @@ namespace Moregames {
 		/// </summary>
 		public void getMoregameDataComplete(string data)
 		{
-			string[] tmp = data.Split(':');
-			if (tmp.Length > 1)
+			string[] parts = data.Split(':');
+			if (parts.Length > 1)
 			{
 				url = null;
 				file = null;
 
-				url = tmp[0].Split('|');
-				file = tmp[1].Split('|');
+				url = parts[0].Split('|');
+				file = parts[1].Split('|');
 
 				if(url.Length < 4 || file.Length < 4)
 				{
