@@ -44,18 +44,14 @@ public class js_tutorial : MonoBehaviour
             arrow.transform.localPosition = new Vector3(arrow.transform.localPosition.x, 640, arrow.transform.localPosition.z);
             point.transform.localPosition = new Vector3(425, point.transform.localPosition.y, point.transform.localPosition.z);
             point.transform.localPosition = new Vector3(point.transform.localPosition.x, 548, point.transform.localPosition.z);
-            float tempNumber7 = point.transform.localPosition.x;
             // The button and hand read the point's position, so the point must be placed first in
             // every block. If the order is swapped, they take the previous step's point.
-            tutorialBtn.transform.localPosition = new Vector3(tempNumber7, tutorialBtn.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
-            float tempNumber8 = point.transform.localPosition.y;
-            tutorialBtn.transform.localPosition = new Vector3(tutorialBtn.transform.localPosition.x, tempNumber8, tutorialBtn.transform.localPosition.z);
-            float tempNumber9 = point.transform.localPosition.x + 20;
+            tutorialBtn.transform.localPosition = new Vector3(point.transform.localPosition.x, tutorialBtn.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
+            tutorialBtn.transform.localPosition = new Vector3(tutorialBtn.transform.localPosition.x, point.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
             // The hand sits 20 units right of and above the point. Here the point is at (425,
             // 548), so the hand goes to (445, 568).
-            hand.transform.localPosition = new Vector3(tempNumber9, hand.transform.localPosition.y, hand.transform.localPosition.z);
-            float tempNumber10 = point.transform.localPosition.y + 20;
-            hand.transform.localPosition = new Vector3(hand.transform.localPosition.x, tempNumber10, hand.transform.localPosition.z);
+            hand.transform.localPosition = new Vector3(point.transform.localPosition.x + 20, hand.transform.localPosition.y, hand.transform.localPosition.z);
+            hand.transform.localPosition = new Vector3(hand.transform.localPosition.x, point.transform.localPosition.y + 20, hand.transform.localPosition.z);
         }
         if (step == 2)
         {
@@ -67,14 +63,10 @@ public class js_tutorial : MonoBehaviour
             arrow.transform.localPosition = new Vector3(arrow.transform.localPosition.x, 1640, arrow.transform.localPosition.z);
             point.transform.localPosition = new Vector3(425, point.transform.localPosition.y, point.transform.localPosition.z);
             point.transform.localPosition = new Vector3(point.transform.localPosition.x, 1548, point.transform.localPosition.z);
-            float tempNumber17 = point.transform.localPosition.x;
-            tutorialBtn.transform.localPosition = new Vector3(tempNumber17, tutorialBtn.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
-            float tempNumber18 = point.transform.localPosition.y;
-            tutorialBtn.transform.localPosition = new Vector3(tutorialBtn.transform.localPosition.x, tempNumber18, tutorialBtn.transform.localPosition.z);
-            float tempNumber19 = point.transform.localPosition.x + 20;
-            hand.transform.localPosition = new Vector3(tempNumber19, hand.transform.localPosition.y, hand.transform.localPosition.z);
-            float tempNumber20 = point.transform.localPosition.y + 20;
-            hand.transform.localPosition = new Vector3(hand.transform.localPosition.x, tempNumber20, hand.transform.localPosition.z);
+            tutorialBtn.transform.localPosition = new Vector3(point.transform.localPosition.x, tutorialBtn.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
+            tutorialBtn.transform.localPosition = new Vector3(tutorialBtn.transform.localPosition.x, point.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
+            hand.transform.localPosition = new Vector3(point.transform.localPosition.x + 20, hand.transform.localPosition.y, hand.transform.localPosition.z);
+            hand.transform.localPosition = new Vector3(hand.transform.localPosition.x, point.transform.localPosition.y + 20, hand.transform.localPosition.z);
             // A tween whose from and to are equal changes nothing visible. It is used here as a
             // 2.5 second timer. When it finishes, NGUI calls the method named in callWhenFinished
             // on eventReceiver, which is this object, so nextTuto runs. A new TweenScale component
@@ -106,14 +98,10 @@ public class js_tutorial : MonoBehaviour
             // Here the arrow and point differ in x (500 and 613), so the hand goes to (633, 550).
             point.transform.localPosition = new Vector3(613, point.transform.localPosition.y, point.transform.localPosition.z);
             point.transform.localPosition = new Vector3(point.transform.localPosition.x, 530, point.transform.localPosition.z);
-            float tempNumber27 = point.transform.localPosition.x;
-            tutorialBtn.transform.localPosition = new Vector3(tempNumber27, tutorialBtn.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
-            float tempNumber28 = point.transform.localPosition.y;
-            tutorialBtn.transform.localPosition = new Vector3(tutorialBtn.transform.localPosition.x, tempNumber28, tutorialBtn.transform.localPosition.z);
-            float tempNumber29 = point.transform.localPosition.x + 20;
-            hand.transform.localPosition = new Vector3(tempNumber29, hand.transform.localPosition.y, hand.transform.localPosition.z);
-            float tempNumber30 = point.transform.localPosition.y + 20;
-            hand.transform.localPosition = new Vector3(hand.transform.localPosition.x, tempNumber30, hand.transform.localPosition.z);
+            tutorialBtn.transform.localPosition = new Vector3(point.transform.localPosition.x, tutorialBtn.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
+            tutorialBtn.transform.localPosition = new Vector3(tutorialBtn.transform.localPosition.x, point.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
+            hand.transform.localPosition = new Vector3(point.transform.localPosition.x + 20, hand.transform.localPosition.y, hand.transform.localPosition.z);
+            hand.transform.localPosition = new Vector3(hand.transform.localPosition.x, point.transform.localPosition.y + 20, hand.transform.localPosition.z);
         }
         if (step == 6)
         {
@@ -125,77 +113,49 @@ public class js_tutorial : MonoBehaviour
             arrow.transform.localPosition = new Vector3(arrow.transform.localPosition.x, 245, arrow.transform.localPosition.z);
             point.transform.localPosition = new Vector3(115, point.transform.localPosition.y, point.transform.localPosition.z);
             point.transform.localPosition = new Vector3(point.transform.localPosition.x, 150, point.transform.localPosition.z);
-            float tempNumber37 = point.transform.localPosition.x;
-            tutorialBtn.transform.localPosition = new Vector3(tempNumber37, tutorialBtn.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
-            float tempNumber38 = point.transform.localPosition.y;
-            tutorialBtn.transform.localPosition = new Vector3(tutorialBtn.transform.localPosition.x, tempNumber38, tutorialBtn.transform.localPosition.z);
-            float tempNumber39 = point.transform.localPosition.x + 20;
-            hand.transform.localPosition = new Vector3(tempNumber39, hand.transform.localPosition.y, hand.transform.localPosition.z);
-            float tempNumber40 = point.transform.localPosition.y + 20;
-            hand.transform.localPosition = new Vector3(hand.transform.localPosition.x, tempNumber40, hand.transform.localPosition.z);
+            tutorialBtn.transform.localPosition = new Vector3(point.transform.localPosition.x, tutorialBtn.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
+            tutorialBtn.transform.localPosition = new Vector3(tutorialBtn.transform.localPosition.x, point.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
+            hand.transform.localPosition = new Vector3(point.transform.localPosition.x + 20, hand.transform.localPosition.y, hand.transform.localPosition.z);
+            hand.transform.localPosition = new Vector3(hand.transform.localPosition.x, point.transform.localPosition.y + 20, hand.transform.localPosition.z);
         }
         if (step == 7)
         {
             // Steps 7, 8 and 10 move the background and caption in y. Steps 0 to 6 never reset
             // those positions, so once this runs, earlier steps shown again keep the moved layout.
-            int tempNumber41 = 830;
-            bg.transform.localPosition = new Vector3(bg.transform.localPosition.x, tempNumber41, bg.transform.localPosition.z);
+            bg.transform.localPosition = new Vector3(bg.transform.localPosition.x, 830, bg.transform.localPosition.z);
             txt.spriteName = "tuto_3";
-            int tempNumber42 = 826;
-            txt.transform.localPosition = new Vector3(txt.transform.localPosition.x, tempNumber42, txt.transform.localPosition.z);
-            int tempNumber43 = 272;
+            txt.transform.localPosition = new Vector3(txt.transform.localPosition.x, 826, txt.transform.localPosition.z);
             // Steps 7, 8 and 10 share the 272 x 64 caption size.
-            txt.transform.localScale = new Vector3(tempNumber43, txt.transform.localScale.y, txt.transform.localScale.z);
-            int tempNumber44 = 64;
-            txt.transform.localScale = new Vector3(txt.transform.localScale.x, tempNumber44, txt.transform.localScale.z);
+            txt.transform.localScale = new Vector3(272, txt.transform.localScale.y, txt.transform.localScale.z);
+            txt.transform.localScale = new Vector3(txt.transform.localScale.x, 64, txt.transform.localScale.z);
             arrow.spriteName = "arrow_down";
-            int tempNumber45 = 390;
-            arrow.transform.localPosition = new Vector3(tempNumber45, arrow.transform.localPosition.y, arrow.transform.localPosition.z);
-            int tempNumber46 = 160;
-            arrow.transform.localPosition = new Vector3(arrow.transform.localPosition.x, tempNumber46, arrow.transform.localPosition.z);
-            int tempNumber47 = 390;
-            point.transform.localPosition = new Vector3(tempNumber47, point.transform.localPosition.y, point.transform.localPosition.z);
-            int tempNumber48 = 55;
-            point.transform.localPosition = new Vector3(point.transform.localPosition.x, tempNumber48, point.transform.localPosition.z);
-            float tempNumber49 = point.transform.localPosition.x;
-            tutorialBtn.transform.localPosition = new Vector3(tempNumber49, tutorialBtn.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
-            float tempNumber50 = point.transform.localPosition.y;
-            tutorialBtn.transform.localPosition = new Vector3(tutorialBtn.transform.localPosition.x, tempNumber50, tutorialBtn.transform.localPosition.z);
-            float tempNumber51 = point.transform.localPosition.x + 20;
-            hand.transform.localPosition = new Vector3(tempNumber51, hand.transform.localPosition.y, hand.transform.localPosition.z);
-            float tempNumber52 = point.transform.localPosition.y + 20;
-            hand.transform.localPosition = new Vector3(hand.transform.localPosition.x, tempNumber52, hand.transform.localPosition.z);
+            arrow.transform.localPosition = new Vector3(390, arrow.transform.localPosition.y, arrow.transform.localPosition.z);
+            arrow.transform.localPosition = new Vector3(arrow.transform.localPosition.x, 160, arrow.transform.localPosition.z);
+            point.transform.localPosition = new Vector3(390, point.transform.localPosition.y, point.transform.localPosition.z);
+            point.transform.localPosition = new Vector3(point.transform.localPosition.x, 55, point.transform.localPosition.z);
+            tutorialBtn.transform.localPosition = new Vector3(point.transform.localPosition.x, tutorialBtn.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
+            tutorialBtn.transform.localPosition = new Vector3(tutorialBtn.transform.localPosition.x, point.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
+            hand.transform.localPosition = new Vector3(point.transform.localPosition.x + 20, hand.transform.localPosition.y, hand.transform.localPosition.z);
+            hand.transform.localPosition = new Vector3(hand.transform.localPosition.x, point.transform.localPosition.y + 20, hand.transform.localPosition.z);
         }
         // This step uses the same caption and background as step 7. Only the arrow and point move:
         // the point goes to (465, 180) and the hand to (485, 200).
         if (step == 8)
         {
-            int tempNumber53 = 830;
-            bg.transform.localPosition = new Vector3(bg.transform.localPosition.x, tempNumber53, bg.transform.localPosition.z);
+            bg.transform.localPosition = new Vector3(bg.transform.localPosition.x, 830, bg.transform.localPosition.z);
             txt.spriteName = "tuto_3";
-            int tempNumber54 = 826;
-            txt.transform.localPosition = new Vector3(txt.transform.localPosition.x, tempNumber54, txt.transform.localPosition.z);
-            int tempNumber55 = 272;
-            txt.transform.localScale = new Vector3(tempNumber55, txt.transform.localScale.y, txt.transform.localScale.z);
-            int tempNumber56 = 64;
-            txt.transform.localScale = new Vector3(txt.transform.localScale.x, tempNumber56, txt.transform.localScale.z);
+            txt.transform.localPosition = new Vector3(txt.transform.localPosition.x, 826, txt.transform.localPosition.z);
+            txt.transform.localScale = new Vector3(272, txt.transform.localScale.y, txt.transform.localScale.z);
+            txt.transform.localScale = new Vector3(txt.transform.localScale.x, 64, txt.transform.localScale.z);
             arrow.spriteName = "arrow_down";
-            int tempNumber57 = 465;
-            arrow.transform.localPosition = new Vector3(tempNumber57, arrow.transform.localPosition.y, arrow.transform.localPosition.z);
-            int tempNumber58 = 385;
-            arrow.transform.localPosition = new Vector3(arrow.transform.localPosition.x, tempNumber58, arrow.transform.localPosition.z);
-            int tempNumber59 = 465;
-            point.transform.localPosition = new Vector3(tempNumber59, point.transform.localPosition.y, point.transform.localPosition.z);
-            int tempNumber60 = 180;
-            point.transform.localPosition = new Vector3(point.transform.localPosition.x, tempNumber60, point.transform.localPosition.z);
-            float tempNumber61 = point.transform.localPosition.x;
-            tutorialBtn.transform.localPosition = new Vector3(tempNumber61, tutorialBtn.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
-            float tempNumber62 = point.transform.localPosition.y;
-            tutorialBtn.transform.localPosition = new Vector3(tutorialBtn.transform.localPosition.x, tempNumber62, tutorialBtn.transform.localPosition.z);
-            float tempNumber63 = point.transform.localPosition.x + 20;
-            hand.transform.localPosition = new Vector3(tempNumber63, hand.transform.localPosition.y, hand.transform.localPosition.z);
-            float tempNumber64 = point.transform.localPosition.y + 20;
-            hand.transform.localPosition = new Vector3(hand.transform.localPosition.x, tempNumber64, hand.transform.localPosition.z);
+            arrow.transform.localPosition = new Vector3(465, arrow.transform.localPosition.y, arrow.transform.localPosition.z);
+            arrow.transform.localPosition = new Vector3(arrow.transform.localPosition.x, 385, arrow.transform.localPosition.z);
+            point.transform.localPosition = new Vector3(465, point.transform.localPosition.y, point.transform.localPosition.z);
+            point.transform.localPosition = new Vector3(point.transform.localPosition.x, 180, point.transform.localPosition.z);
+            tutorialBtn.transform.localPosition = new Vector3(point.transform.localPosition.x, tutorialBtn.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
+            tutorialBtn.transform.localPosition = new Vector3(tutorialBtn.transform.localPosition.x, point.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
+            hand.transform.localPosition = new Vector3(point.transform.localPosition.x + 20, hand.transform.localPosition.y, hand.transform.localPosition.z);
+            hand.transform.localPosition = new Vector3(hand.transform.localPosition.x, point.transform.localPosition.y + 20, hand.transform.localPosition.z);
         }
         // This step sets no caption scale, so the caption keeps the size from the previous step.
         if (step == 9)
@@ -210,44 +170,28 @@ public class js_tutorial : MonoBehaviour
             arrow.transform.localPosition = new Vector3(arrow.transform.localPosition.x, 160, arrow.transform.localPosition.z);
             point.transform.localPosition = new Vector3(390, point.transform.localPosition.y, point.transform.localPosition.z);
             point.transform.localPosition = new Vector3(point.transform.localPosition.x, 55, point.transform.localPosition.z);
-            float tempNumber71 = point.transform.localPosition.x;
-            tutorialBtn.transform.localPosition = new Vector3(tempNumber71, tutorialBtn.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
-            float tempNumber72 = point.transform.localPosition.y;
-            tutorialBtn.transform.localPosition = new Vector3(tutorialBtn.transform.localPosition.x, tempNumber72, tutorialBtn.transform.localPosition.z);
-            float tempNumber73 = point.transform.localPosition.x + 20;
-            hand.transform.localPosition = new Vector3(tempNumber73, hand.transform.localPosition.y, hand.transform.localPosition.z);
-            float tempNumber74 = point.transform.localPosition.y + 20;
-            hand.transform.localPosition = new Vector3(hand.transform.localPosition.x, tempNumber74, hand.transform.localPosition.z);
+            tutorialBtn.transform.localPosition = new Vector3(point.transform.localPosition.x, tutorialBtn.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
+            tutorialBtn.transform.localPosition = new Vector3(tutorialBtn.transform.localPosition.x, point.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
+            hand.transform.localPosition = new Vector3(point.transform.localPosition.x + 20, hand.transform.localPosition.y, hand.transform.localPosition.z);
+            hand.transform.localPosition = new Vector3(hand.transform.localPosition.x, point.transform.localPosition.y + 20, hand.transform.localPosition.z);
         }
         if (step == 10)
         {
-            int tempNumber75 = 830;
-            bg.transform.localPosition = new Vector3(bg.transform.localPosition.x, tempNumber75, bg.transform.localPosition.z);
+            bg.transform.localPosition = new Vector3(bg.transform.localPosition.x, 830, bg.transform.localPosition.z);
             // This is the final step. Its timer calls endTuto instead of nextTuto.
             txt.spriteName = "tuto_0";
-            int tempNumber76 = 826;
-            txt.transform.localPosition = new Vector3(txt.transform.localPosition.x, tempNumber76, txt.transform.localPosition.z);
-            int tempNumber77 = 272;
-            txt.transform.localScale = new Vector3(tempNumber77, txt.transform.localScale.y, txt.transform.localScale.z);
-            int tempNumber78 = 64;
-            txt.transform.localScale = new Vector3(txt.transform.localScale.x, tempNumber78, txt.transform.localScale.z);
+            txt.transform.localPosition = new Vector3(txt.transform.localPosition.x, 826, txt.transform.localPosition.z);
+            txt.transform.localScale = new Vector3(272, txt.transform.localScale.y, txt.transform.localScale.z);
+            txt.transform.localScale = new Vector3(txt.transform.localScale.x, 64, txt.transform.localScale.z);
             arrow.spriteName = "arrow_down";
-            int tempNumber79 = 390;
-            arrow.transform.localPosition = new Vector3(tempNumber79, arrow.transform.localPosition.y, arrow.transform.localPosition.z);
-            int tempNumber80 = 1640;
-            arrow.transform.localPosition = new Vector3(arrow.transform.localPosition.x, tempNumber80, arrow.transform.localPosition.z);
-            int tempNumber81 = 390;
-            point.transform.localPosition = new Vector3(tempNumber81, point.transform.localPosition.y, point.transform.localPosition.z);
-            int tempNumber82 = 1640;
-            point.transform.localPosition = new Vector3(point.transform.localPosition.x, tempNumber82, point.transform.localPosition.z);
-            float tempNumber83 = point.transform.localPosition.x;
-            tutorialBtn.transform.localPosition = new Vector3(tempNumber83, tutorialBtn.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
-            float tempNumber84 = point.transform.localPosition.y;
-            tutorialBtn.transform.localPosition = new Vector3(tutorialBtn.transform.localPosition.x, tempNumber84, tutorialBtn.transform.localPosition.z);
-            float tempNumber85 = point.transform.localPosition.x + 20;
-            hand.transform.localPosition = new Vector3(tempNumber85, hand.transform.localPosition.y, hand.transform.localPosition.z);
-            float tempNumber86 = point.transform.localPosition.y + 20;
-            hand.transform.localPosition = new Vector3(hand.transform.localPosition.x, tempNumber86, hand.transform.localPosition.z);
+            arrow.transform.localPosition = new Vector3(390, arrow.transform.localPosition.y, arrow.transform.localPosition.z);
+            arrow.transform.localPosition = new Vector3(arrow.transform.localPosition.x, 1640, arrow.transform.localPosition.z);
+            point.transform.localPosition = new Vector3(390, point.transform.localPosition.y, point.transform.localPosition.z);
+            point.transform.localPosition = new Vector3(point.transform.localPosition.x, 1640, point.transform.localPosition.z);
+            tutorialBtn.transform.localPosition = new Vector3(point.transform.localPosition.x, tutorialBtn.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
+            tutorialBtn.transform.localPosition = new Vector3(tutorialBtn.transform.localPosition.x, point.transform.localPosition.y, tutorialBtn.transform.localPosition.z);
+            hand.transform.localPosition = new Vector3(point.transform.localPosition.x + 20, hand.transform.localPosition.y, hand.transform.localPosition.z);
+            hand.transform.localPosition = new Vector3(hand.transform.localPosition.x, point.transform.localPosition.y + 20, hand.transform.localPosition.z);
             // This works the same way as the step 2 timer: from equals to, the duration is 2.5
             // seconds, and then endTuto is called through eventReceiver. The tween holds the
             // caption at the 272 x 64 set just above.
