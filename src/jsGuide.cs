@@ -56,12 +56,7 @@ public class jsGuide : MonoBehaviour
         useItem = true;
         for (int i = 0; i < 30; i++)
         {
-            object obj = arr[i];
-            if (!(obj is GameObject))
-            {
-                obj = RuntimeServices.Coerce(obj, typeof(GameObject));
-            }
-            GameObject dot = (GameObject)obj;
+            GameObject dot = (GameObject)arr[i];
             if (i >= 7)
             {
                 float y = dot.transform.localPosition.y - 1200;
@@ -77,12 +72,7 @@ public class jsGuide : MonoBehaviour
         useItem = false;
         for (int i = 0; i < 30; i++)
         {
-            object obj = arr[i];
-            if (!(obj is GameObject))
-            {
-                obj = RuntimeServices.Coerce(obj, typeof(GameObject));
-            }
-            GameObject dot = (GameObject)obj;
+            GameObject dot = (GameObject)arr[i];
             if (i >= 7)
             {
                 float y = dot.transform.localPosition.y + 1200;
@@ -108,12 +98,7 @@ public class jsGuide : MonoBehaviour
         float y = 150;
         for (int i = 0; i < 30; i++)
         {
-            object obj = arr[i];
-            if (!(obj is GameObject))
-            {
-                obj = RuntimeServices.Coerce(obj, typeof(GameObject));
-            }
-            GameObject dot = (GameObject)obj;
+            GameObject dot = (GameObject)arr[i];
             dot.SetActive(true);
             // Adding 1.5707 (about pi/2) makes an angle of 0 point straight up: cos gives 0 and
             // sin gives 1, so each dot sits 35 higher.
