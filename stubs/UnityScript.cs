@@ -1,6 +1,6 @@
 // Stand-in for the UnityScript and Boo runtime that compiled UnityScript files call: the
 // UnityScript.Lang.Array list, UnityBuiltins.parseInt, UnityRuntimeServices' enumeration helpers
-// and Boo's RuntimeServices (op_Addition, Coerce), with the semantics the game's files rely on.
+// and Boo's RuntimeServices (op_Addition), with the semantics the game's files rely on.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -37,6 +37,5 @@ namespace Boo.Lang.Runtime
     public static class RuntimeServices
     {
         public static string op_Addition(object lhs, object rhs) { return "" + lhs + rhs; }
-        public static object Coerce(object value, System.Type toType) { return value; }
     }
 }
