@@ -70,11 +70,11 @@ public class js_gameEnd : MonoBehaviour
 		// Stage data is "_"-separated; field 1 is the best score and fields 2 to 4 are the clear
 		// flags for one, two and three stars, e.g. "x_1200_1_0_0" gives best 1200 with only the
 		// one-star clear. Fewer than five fields throws.
-		string dataByte = (string)((jsDataManager)dataObj.GetComponent(typeof(jsDataManager))).getStageData();
-		bestScoreCount = System.Int32.Parse(dataByte.Split("_"[0])[1]);
-		isClear_1 = System.Int32.Parse(dataByte.Split("_"[0])[2]);
-		isClear_2 = System.Int32.Parse(dataByte.Split("_"[0])[3]);
-		isClear_3 = System.Int32.Parse(dataByte.Split("_"[0])[4]);
+		string stageData = (string)((jsDataManager)dataObj.GetComponent(typeof(jsDataManager))).getStageData();
+		bestScoreCount = System.Int32.Parse(stageData.Split("_"[0])[1]);
+		isClear_1 = System.Int32.Parse(stageData.Split("_"[0])[2]);
+		isClear_2 = System.Int32.Parse(stageData.Split("_"[0])[3]);
+		isClear_3 = System.Int32.Parse(stageData.Split("_"[0])[4]);
 		Button1.transform.localPosition = new Vector3(900, Button1.transform.localPosition.y, Button1.transform.localPosition.z);
 		Button2.transform.localPosition = new Vector3(900, Button2.transform.localPosition.y, Button2.transform.localPosition.z);
 		Button3.transform.localPosition = new Vector3(900, Button3.transform.localPosition.y, Button3.transform.localPosition.z);
@@ -262,10 +262,10 @@ public class js_gameEnd : MonoBehaviour
 			}
 			
 			// Flags are read again here because setView's values may predate this clear.
-			string dataByte = (string)((jsDataManager)dataObj.GetComponent(typeof(jsDataManager))).getStageData();
-			isClear_1 = System.Int32.Parse(dataByte.Split("_"[0])[2]);
-			isClear_2 = System.Int32.Parse(dataByte.Split("_"[0])[3]);
-			isClear_3 = System.Int32.Parse(dataByte.Split("_"[0])[4]);
+			string stageData = (string)((jsDataManager)dataObj.GetComponent(typeof(jsDataManager))).getStageData();
+			isClear_1 = System.Int32.Parse(stageData.Split("_"[0])[2]);
+			isClear_2 = System.Int32.Parse(stageData.Split("_"[0])[3]);
+			isClear_3 = System.Int32.Parse(stageData.Split("_"[0])[4]);
 			
 			// Clear coins are only given while none of the stage's clear flags are set; once it
 			// has been cleared at any rating, only setClear and the star animation run.
