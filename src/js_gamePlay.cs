@@ -857,8 +857,6 @@ public partial class js_gamePlay : MonoBehaviour {
 		int row = (int)Mathf.Floor(wallPostionY / D);
 		int col;
 		
-		col = new int();
-		
 		if(row%2==0)
 		{
 			// Even rows: column = floor(x / 71.1), clamped to 0..8.
