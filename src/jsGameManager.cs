@@ -1058,7 +1058,7 @@ public class jsGameManager : UnityEngine.MonoBehaviour
 		{
 			myCoin += 1000;
 		}
-		UnityEngine.Debug.Log ( ((string) (Boo.Lang.Runtime.RuntimeServices.op_Addition ( "myCoin = ", myCoin ))) ) ;
+		UnityEngine.Debug.Log ( Boo.Lang.Runtime.RuntimeServices.op_Addition ( "myCoin = ", myCoin ) ) ;
 		ui.SendMessage ( "setCoin", null, UnityEngine.SendMessageOptions.DontRequireReceiver ) ;
 		buycoin.SendMessage ( "confirmOK", null, UnityEngine.SendMessageOptions.DontRequireReceiver ) ;
 		buycoin.SendMessage ( "buyComplete", null, UnityEngine.SendMessageOptions.DontRequireReceiver ) ;
